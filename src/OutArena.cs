@@ -1,0 +1,86 @@
+using System;
+using UnityEngine;
+
+// Token: 0x02000BF6 RID: 3062
+public class OutArena : MonoBehaviour
+{
+	// Token: 0x04005CE7 RID: 23783
+	public string SceneName;
+
+	// Token: 0x04005CE8 RID: 23784
+	private GameObject iGUI;
+
+	// Token: 0x04005CE9 RID: 23785
+	private iGUICode_BreemVillage iGUIScript;
+
+	// Token: 0x04005CEA RID: 23786
+	private GameObject playerRoot;
+
+	// Token: 0x04005CEB RID: 23787
+	private HeroController heroController;
+
+	// Token: 0x06005327 RID: 21287 RVA: 0x001CE214 File Offset: 0x001CC414
+	private void OnTriggerEnter(Collider other)
+	{
+		// These lookups run on the first entry of any collider, not only the hero's.
+		if (this.iGUI == null)
+		{
+			this.iGUI = GameObject.FindWithTag("iGUI");
+			this.iGUIScript = this.iGUI.GetComponent<iGUICode_BreemVillage>();
+		}
+		if (this.playerRoot == null)
+		{
+			this.playerRoot = GameObject.FindWithTag("Player");
+			this.heroController = this.playerRoot.GetComponent<HeroController>();
+			// The hero is forced to Idle only when it is first cached here, not on every exit.
+			this.heroController.ctrlAnimState = HeroController.ControlAnimationState.Idle;
+		}
+		if (other.tag == "Player" && this.SceneName != null && this.SceneName != string.Empty)
+		{
+			// Values are stored per slot from indexRootNo, default 1; slot 2 writes "Hougaku[2]"
+			// and so on.
+			int num = PlayerPrefs.GetInt("indexRootNo", 1);
+			GameObject gameObject = GameObject.FindWithTag("MainCamera");
+			PlayerPrefs.SetFloat("Hougaku[" + num + "]", gameObject.transform.eulerAngles.y);
+			GameObject gameObject2 = GameObject.Find("Directional light");
+			Light component = gameObject2.GetComponent<Light>();
+			PlayerPrefs.SetFloat("DirectionalLight[" + num + "]", component.intensity);
+			PlayerStatus component2 = this.playerRoot.GetComponent<PlayerStatus>();
+			// PlayerPrefs has no bool, so the flag is stored as 1 or 0.
+			PlayerPrefs.SetInt("timerWorldFlg[" + num + "]", (!component2.TimerWorldFlg) ? 0 : 1);
+			// Parks the hero far from the level for the 0.3 s before LoadScene runs.
+			this.playerRoot.transform.position = new Vector3(10000f, 10000f, 10000f);
+			base.Invoke("LoadScene", 0.3f);
+		}
+	}
+
+	// Token: 0x06005328 RID: 21288 RVA: 0x001CE380 File Offset: 0x001CC580
+	private void LoadScene()
+	{
+		this.iGUIScript.SaveScene();
+		GameObject gameObject = GameObject.FindWithTag("Player");
+		UnityEngine.Object.DontDestroyOnLoad(gameObject);
+		GameObject[] array = GameObject.FindGameObjectsWithTag("Pet");
+		for (int i = 0; i < array.Length; i++)
+		{
+			// Pets with QuestFlag set are not kept and are unloaded with this scene.
+			if (array[i] != null && array[i].GetComponent<PetController>() != null && !array[i].GetComponent<PetController>().QuestFlag)
+			{
+				UnityEngine.Object.DontDestroyOnLoad(array[i]);
+			}
+		}
+		GameObject gameObject2 = GameObject.FindWithTag("PetAcs");
+		if (gameObject2 != null)
+		{
+			UnityEngine.Object.DontDestroyOnLoad(gameObject2);
+		}
+		if (this.heroController.GetZombie() != null)
+		{
+			this.heroController.BeforeZombie.SetActive(true);
+			this.heroController.BeforeSword.SetActive(true);
+			UnityEngine.Object.Destroy(this.heroController.GetZombie());
+		}
+		PlayerPrefs.SetString("LoadScene", this.SceneName);
+		Application.LoadLevel("ChangeScene");
+	}
+}
