@@ -1,4 +1,3 @@
-using UnityEngine.UI;
 using UnityEngine;
 
 public class EnemyStatus : MonoBehaviour {
@@ -42,7 +41,8 @@ public class EnemyStatus : MonoBehaviour {
         Vampolos,
         Golem,
         Zaia,
-        Anyone
+        Anyone,
+        Zonbie
     };
 
     public Fuction fuction = Fuction.Enemy;

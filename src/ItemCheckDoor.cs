@@ -1,5 +1,4 @@
 using UnityEngine;
-using SmoothMoves;
 
 /// <summary>
 /// Each frame while the player is within 3 units, looks for item_ID in the quest list first, then

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using SmoothMoves;
 
 /// <summary>
 /// When the player enters the trigger, warps the player and following pets to WarpPoint. If item is

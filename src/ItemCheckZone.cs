@@ -1,5 +1,4 @@
 using UnityEngine;
-using SmoothMoves;
 
 /// <summary>
 /// When the player enters, uses the key item (none if item is -1), saves camera, light and timer

@@ -1,4 +1,5 @@
 using UnityEngine;
+using iGUI;
 
 public partial class iGUICode_BreemVillage : MonoBehaviour {
 

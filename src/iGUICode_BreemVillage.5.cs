@@ -1,6 +1,5 @@
 using UnityEngine;
 using iGUI;
-using AssemblyCSharp;
 
 public partial class iGUICode_BreemVillage : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using iGUI;
-using Item_Data;
 using System.Collections.Generic;
 
 

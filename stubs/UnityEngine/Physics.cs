@@ -1,0 +1,135 @@
+// Stand-in for UnityEngine's colliders and physics queries. Every collider is a sphere around its
+// transform (SphereCollider.radius, CharacterController.radius, else 0.5). Each frame, pairs that
+// begin, go on or stop overlapping, where one is a trigger, get OnTriggerEnter/Stay/Exit on both
+// sides. No rigid-body simulation: AddForce displaces, CharacterController.Move stops at y = 0.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+
+		internal virtual float Radius { get { return 0.5f; } }
+
+		internal bool Live { get { return enabled && !destroyed && gameObject != null && !gameObject.destroyed && gameObject.inScene && gameObject.activeInHierarchy; } }
+
+		internal bool Touches(Collider other)
+		{
+			return Vector3.Distance(transform.position, other.transform.position) < Radius + other.Radius;
+		}
+	}
+
+	public class SphereCollider : Collider
+	{
+		public float radius { get; set; } = 0.5f;
+		internal override float Radius { get { return radius; } }
+	}
+
+	public enum CollisionFlags { None = 0, Below = 4 }
+
+	public class ControllerColliderHit
+	{
+		public Collider collider { get; internal set; }
+		public GameObject gameObject { get { return collider.gameObject; } }
+	}
+
+	public class CharacterController : Collider
+	{
+		public float radius = 0.5f;
+		internal override float Radius { get { return radius; } }
+
+		public bool isGrounded { get; private set; }
+
+		// Displaces, stops at the ground plane y = 0 and reports each solid collider it touches.
+		public CollisionFlags Move(Vector3 motion)
+		{
+			Vector3 p = transform.position + motion;
+			isGrounded = p.y <= 0;
+			if (isGrounded) { p.y = 0; }
+			transform.position = p;
+			foreach (Collider other in Physics.colliders().Where(c => c != this && !c.isTrigger && c.gameObject != gameObject && Touches(c)).ToArray()) {
+				var hit = new ControllerColliderHit { collider = other };
+				foreach (MonoBehaviour b in gameObject.GetComponents<MonoBehaviour>()) { Engine.Send(b, "OnControllerColliderHit", hit); }
+			}
+			return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
+		}
+	}
+
+	public enum ForceMode { Force, Impulse }
+
+	public class Rigidbody : Component
+	{
+		public float mass = 1;
+
+		// No simulation: the body is moved by the velocity change the force gives.
+		public void AddForce(Vector3 force, ForceMode mode)
+		{
+			transform.position = transform.position + force * (1f / mass);
+		}
+	}
+
+	public class Physics
+	{
+		static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
+		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+		internal static IEnumerable<Collider> colliders()
+		{
+			return Engine.objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().Where(c => c.Live);
+		}
+
+		public static void IgnoreCollision(Collider collider1, Collider collider2) { IgnoreCollision(collider1, collider2, true); }
+
+		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
+		{
+			if (ignore) {
+				ignored.Add((collider1, collider2));
+				ignored.Add((collider2, collider1));
+			} else {
+				ignored.Remove((collider1, collider2));
+				ignored.Remove((collider2, collider1));
+			}
+		}
+
+		public static Collider[] OverlapSphere(Vector3 position, float radius)
+		{
+			return colliders().Where(c => Vector3.Distance(position, c.transform.position) < radius + c.Radius).ToArray();
+		}
+
+		internal static void Reset()
+		{
+			ignored.Clear();
+			touching.Clear();
+		}
+
+		internal static void Step()
+		{
+			Collider[] all = colliders().ToArray();
+			var now = new HashSet<(Collider, Collider)>();
+			for (int i = 0; i < all.Length; i++) {
+				for (int j = i + 1; j < all.Length; j++) {
+					Collider a = all[i], b = all[j];
+					if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && !ignored.Contains((a, b)) && a.Touches(b)) {
+						now.Add((a, b));
+					}
+				}
+			}
+			foreach (var pair in now) { Tell(pair, touching.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter"); }
+			foreach (var pair in touching.Where(p => !now.Contains(p)).ToArray()) {
+				if (pair.Item1.Live && pair.Item2.Live) { Tell(pair, "OnTriggerExit"); }
+			}
+			touching = now;
+		}
+
+		// Trigger messages reach disabled scripts too, as in Unity.
+		static void Tell((Collider a, Collider b) pair, string message)
+		{
+			foreach (MonoBehaviour s in pair.a.gameObject.GetComponents<MonoBehaviour>()) { Engine.Send(s, message, pair.b); }
+			foreach (MonoBehaviour s in pair.b.gameObject.GetComponents<MonoBehaviour>()) { Engine.Send(s, message, pair.a); }
+		}
+	}
+}

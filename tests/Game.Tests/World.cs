@@ -1,0 +1,42 @@
+// Each test starts the game's world anew: an empty PlayerPrefs file and expansion folder of its
+// own, the host's scenes registered, and the engine's output kept for the test to read.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	public abstract class World : IDisposable
+	{
+		protected readonly string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		protected readonly List<string> output = new List<string>();
+
+		protected World()
+		{
+			Directory.CreateDirectory(folder);
+			Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(folder, "prefs.txt"));
+			Environment.SetEnvironmentVariable("OBB_PATH", Path.Combine(folder, "obb"));
+			Engine.Reset();
+			Engine.output = output.Add;
+			Scenes.Register();
+		}
+
+		/// <summary>Opens a scene as the host does at its start: built, then one frame.</summary>
+		protected void Open(string scene)
+		{
+			Engine.LoadNow(scene);
+			Engine.Step();
+		}
+
+		public void Dispose()
+		{
+			Engine.Reset();
+			Directory.Delete(folder, true);
+		}
+	}
+}
