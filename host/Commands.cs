@@ -47,8 +47,10 @@ namespace Host
 					break;
 				case "get": Engine.Log(arg + " = " + Get(arg)); break;
 				case "quit": Engine.quitRequested = true; break;
-				default: Engine.Log("unknown command: " + verb + " (" + help + ")"); break;
+				default: Engine.Log("unknown command: " + verb + " (" + help + ")"); return;
 			}
+			// A scene loaded at the end of the last frame is seen after its first frame, as on a screen.
+			if (Engine.loadedAt == Engine.frameCount) { Engine.Step(); }
 		}
 
 		static GameObject Named(string name)

@@ -48,8 +48,8 @@ public class iGUICode_ChangeScene : MonoBehaviour
 		int ftSise = (int)(23 * (Screen.width / 570f));
 		Tips.style.fontSize = ftSise;
 		
-		// The integer Random.Range excludes its upper bound, so the values are 0 to 32.
-		int randIndex = Random.Range (0,33);
+		// The integer Random.Range excludes its upper bound, so the values are 0 to 33.
+		int randIndex = Random.Range (0,34);
 		
 		// This uses the saved Lang preference, where 1 means Japanese. It defaults to English when
 		// the preference is unset.

@@ -28,6 +28,8 @@ namespace UnityEngine
 		public static string sceneName = "";
 		public static bool quitRequested;
 		public static int frameCount;
+		/// <summary>The frame at whose end a scene was last loaded.</summary>
+		public static int loadedAt = -1;
 		/// <summary>Seconds of scaled time since the start.</summary>
 		public static float time;
 
@@ -73,6 +75,7 @@ namespace UnityEngine
 			sceneName = "";
 			quitRequested = false;
 			frameCount = 0;
+			loadedAt = -1;
 			time = 0;
 			Time.timeScale = 1;
 			Time.deltaTime = 0;
@@ -274,6 +277,7 @@ namespace UnityEngine
 				if (level.op != null && !level.op.allowSceneActivation) { continue; }
 				levels.Remove(level);
 				LoadNow(level.name, level.additive);
+				loadedAt = frameCount;
 				if (level.op != null) { level.op.Complete(); }
 			}
 		}

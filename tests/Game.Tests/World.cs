@@ -33,6 +33,14 @@ namespace Game.Tests
 			Engine.Step();
 		}
 
+		/// <summary>Host commands, as a player types them.</summary>
+		protected void Run(params string[] commands)
+		{
+			foreach (string c in commands) { Commands.Run(c); }
+		}
+
+		protected static string Show(string prefix) { return iGUI.iGUIRoot.Show(prefix); }
+
 		public void Dispose()
 		{
 			Engine.Reset();
