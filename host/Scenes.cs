@@ -13,20 +13,10 @@ namespace Host
 			Engine.RegisterScene("Start", Start);
 			Engine.RegisterScene("TitleScene", TitleScene);
 			Engine.RegisterScene("SelectSave", SelectSave);
+			Engine.RegisterScene("CharacterCreation", CharacterCreation);
 			Engine.RegisterScene("Kamisibai", Kamisibai);
 			Engine.RegisterScene("ChangeScene", ChangeScene);
-		}
-
-		/// <summary>Inspector pictures: each empty texture field (or array of them) gets blank textures named after it.</summary>
-		public static void Pictures(MonoBehaviour component)
-		{
-			foreach (var f in component.GetType().GetFields()) {
-				if (f.FieldType == typeof(Texture2D) && f.GetValue(component) == null) {
-					f.SetValue(component, new Texture2D(1, 1) { name = f.Name });
-				} else if (f.GetValue(component) is Texture2D[] list) {
-					for (int i = 0; i < list.Length; i++) { list[i] = list[i] ?? new Texture2D(1, 1) { name = f.Name + "[" + i + "]" }; }
-				}
-			}
+			Field.Register();
 		}
 
 		// What the title-side screens leave behind when they go: the screen's music.
@@ -36,12 +26,17 @@ namespace Host
 			music.AddComponent<AudioSource>();
 		}
 
-		/// <summary>An iGUI screen: its code component, then the root that lays the screen out from it.</summary>
+		/// <summary>
+		/// An iGUI screen: the root and its code component, woken together as a loaded scene's are,
+		/// so that the root lays the elements out before the code's Awake uses them.
+		/// </summary>
 		public static GameObject Screen<T>() where T : MonoBehaviour
 		{
 			var root = new GameObject("iGUI") { tag = "iGUI" };
-			root.AddComponent<T>();
+			root.SetActive(false);
 			root.AddComponent<iGUIRoot>();
+			root.AddComponent<T>();
+			root.SetActive(true);
 			return root;
 		}
 
@@ -62,9 +57,32 @@ namespace Host
 		// The save slots: the screen, the class portraits and the music.
 		public static void SelectSave()
 		{
-			Pictures(new GameObject("PlayerPics").AddComponent<PlayerPics>());
+			Inspector.Pictures(new GameObject("PlayerPics").AddComponent<PlayerPics>());
 			Finish();
 			Screen<iGUICode_SelectSave>();
+		}
+
+		/// <summary>The class codes in class order (pSelect), as the screens name them.</summary>
+		public static readonly string[] classCodes = { "WAR", "ASN", "CLR", "NEC", "WIZ", "WLK", "DRU", "SHM", "PAL", "DK" };
+
+		// Character creation: the screen, the music, and the class preview on the Player-tagged
+		// object: one model per class, each with a "Man" and a "Woman" body.
+		public static void CharacterCreation()
+		{
+			var preview = new GameObject("Preview") { tag = "Player" };
+			preview.SetActive(false);
+			var select = preview.AddComponent<SelectCharacter>();
+			select.sfxButton = new AudioClip { name = "sfxButton" };
+			select.hero = new GameObject[classCodes.Length];
+			for (int i = 0; i < classCodes.Length; i++) {
+				select.hero[i] = new GameObject(classCodes[i]);
+				select.hero[i].transform.parent = preview.transform;
+				new GameObject("Man").transform.parent = select.hero[i].transform;
+				new GameObject("Woman").transform.parent = select.hero[i].transform;
+			}
+			preview.SetActive(true);
+			Finish();
+			Screen<iGUICode_CharacterCreation>();
 		}
 
 		// The prologue: its pages' pictures, the music and the button sound.
@@ -75,12 +93,21 @@ namespace Host
 			prologue.bgm = bgm;
 			prologue.buttonSound = new AudioClip { name = "buttonSound" };
 			prologue.item_Img = new Texture2D[7];
-			Pictures(prologue);
+			Inspector.Pictures(prologue);
 		}
 
-		// The scene change: the loading screen with its tips.
+		// The scene change: the transition with its background picture (an object named and tagged
+		// Title), and the loading screen with its tips.
 		public static void ChangeScene()
 		{
+			var change = new GameObject("ChangeScene");
+			change.SetActive(false);
+			var title = new GameObject("Title") { tag = "Title" };
+			title.transform.parent = change.transform;
+			global::ChangeScene script = change.AddComponent<global::ChangeScene>();
+			script.uiTitle = title.AddComponent<GUITexture>();
+			script.helpers = new[] { Field.Helper() };
+			change.SetActive(true);
 			Screen<iGUICode_ChangeScene>();
 		}
 	}

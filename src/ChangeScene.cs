@@ -27,6 +27,8 @@ public class ChangeScene : MonoBehaviour {
 	/// true.
 	/// </summary>
 	IEnumerator Start() {
+		// The transition outlives the level change: StartEvent and DelObj finish in the new scene.
+		DontDestroyOnLoad(gameObject);
 		
 		Rect wkRect = new Rect(0, 0, Screen.width, Screen.height);
 		uiTitle.pixelInset = wkRect;	//背景サイズ可変

@@ -215,13 +215,13 @@ public class SpawnPointHero : MonoBehaviour
         
 
         // オバケの場合、またはオバケペットは全て消す
-        if (GameSetting.Instance.Pet[intIndex].GetComponent<PetController>().Goei == PetController.GoeiState.OYA)
+        if (GameSetting.Instance.Pet[intIndex].GetComponent<PetController>().Goei == NpcYouhei.PetTokusei.OYA)
         {
             for (int i = 0; i < objPets.Length; i++)
             {
                 if (objPets[i].GetComponent<PlayerStatus>() != null)
                 {
-                    if (objPets[i].GetComponent<PetController>().Goei == PetController.GoeiState.OYA)
+                    if (objPets[i].GetComponent<PetController>().Goei == NpcYouhei.PetTokusei.OYA)
                     {
                         Destroy(objPets[i]);
                         break;

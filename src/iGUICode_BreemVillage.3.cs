@@ -174,7 +174,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour {
 		GameObject [] gameObjectPet = GameObject.FindGameObjectsWithTag("Pet");
 		for(int i = 0; i < gameObjectPet.Length; i++){//プレイヤーが所属するペットを探す。
 			if(gameObjectPet[i].GetComponent<PetController>() != null){
-				if(gameObjectPet[i].GetComponent<PetController>().Goei == PetController.eGoei.None){
+				if(gameObjectPet[i].GetComponent<PetController>().Goei == NpcYouhei.PetTokusei.None){
 					rootObjectPet = gameObjectPet[i];
 				}else{
 					if(gameObjectPet[i].GetComponent<PetController>().QuestFlag)continue;

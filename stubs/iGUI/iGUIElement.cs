@@ -11,7 +11,7 @@ namespace iGUI
 {
 	public class iGUIElement : MonoBehaviour
 	{
-		public Rect positionAndSize = new Rect(0, 0, 1, 1);
+		public Rect positionAndSize = new Rect(0, 0, 0.1f, 0.1f);
 		public Rect rect;
 		public GUIContent label = new GUIContent();
 		public GUIStyle style = new GUIStyle();

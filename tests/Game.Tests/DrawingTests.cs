@@ -50,7 +50,7 @@ namespace Game.Tests
 			screen.tile1.setHeight(128);
 			screen.panel1.label.text = "Bag";
 			Engine.Step();
-			Assert.Contains("Box (x:0.00, y:0.00, width:1280.00, height:720.00) \"Bag\" style window color " + GUI.color, GUI.drawn);
+			Assert.Contains("Box (x:0.00, y:0.00, width:128.00, height:72.00) \"Bag\" style window color " + GUI.color, GUI.drawn);
 			Assert.Contains("Texture (x:0.00, y:0.00, width:256.00, height:128.00) stone coords (x:0.00, y:0.00, width:4.00, height:2.00)", GUI.drawn);
 		}
 	}

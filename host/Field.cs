@@ -1,0 +1,241 @@
+// The field scenes (every _map_* name the code or its data loads): one builder for all of them,
+// the prefabs that GameSetting hands out (heroes, pets, accessories, effects, the item object), and
+// the scenes that war, boss and event areas add on top of a field.
+using System.Collections.Generic;
+using iGUI;
+using UnityEngine;
+
+namespace Host
+{
+	public static class Field
+	{
+		/// <summary>Where each spawn point stands: the four compass sides and the home (Bind) point.</summary>
+		public static readonly (SpawnPointHero.CompassState side, Vector3 at)[] spawnPoints = {
+			(SpawnPointHero.CompassState.NorthWall, new Vector3(0, 0, 40)),
+			(SpawnPointHero.CompassState.SouthWall, new Vector3(0, 0, -40)),
+			(SpawnPointHero.CompassState.EastWall, new Vector3(40, 0, 0)),
+			(SpawnPointHero.CompassState.WestWall, new Vector3(-40, 0, 0)),
+			(SpawnPointHero.CompassState.Bind, new Vector3(0, 0, 0)),
+		};
+
+		// Scenes that only add to a field: the war area, its boss areas and the random event zones.
+		static readonly string[] addOns = { "_map_war", "_map_war_boss1", "_map_war_boss2", "_map_event_day", "_map_event_night", "_map_event_any" };
+
+		static GameObject itemObject;
+		static List<Item_Data.Item> items;
+		static GameObject[] heroes, pets, accessories;
+		static GameObject sleepEffect, healEffect, rabbitEffect, rabbitObject, vampolosEffect, vampolosObject, helper;
+
+		public static void Register()
+		{
+			Engine.RegisterScene("_map_start", () => Build("_map_start"));
+			for (int i = 1; i <= 76; i++) {
+				string name = "_map_" + i;
+				Engine.RegisterScene(name, () => Build(name));
+			}
+			foreach (string name in addOns) {
+				Engine.RegisterScene(name, () => new GameObject(name));
+			}
+		}
+
+		/// <summary>A field: spawn points, the GUI object, the HUD, cameras, light, music and the ground.</summary>
+		public static void Build(string scene)
+		{
+			Prefabs();
+			foreach (var point in spawnPoints) {
+				var spawn = new GameObject("Spawn" + point.side) { tag = "SpawnHero" };
+				spawn.transform.position = point.at;
+				spawn.AddComponent<SpawnPointHero>().commpass = point.side;
+			}
+
+			var gui = new GameObject("GUI") { tag = "GUI" };
+			gui.SetActive(false);
+			gui.AddComponent<Item_Data>().items = items;
+			gui.AddComponent<GUI_Menu>().item_Obj_Pref = itemObject;
+			GameSetting setting = gui.AddComponent<GameSetting>();
+			setting.Hero = heroes;
+			setting.Pet = pets;
+			setting.PetAcs = accessories;
+			setting.sleepEffect = sleepEffect;
+			setting.healEffect = healEffect;
+			setting.rabbitEffect = rabbitEffect;
+			setting.rabbitObject = rabbitObject;
+			setting.vampolosEffect = vampolosEffect;
+			setting.vampolosObject = vampolosObject;
+			// Random.Range(0, Length - 1) never picks a list's last entry: it repeats the one before.
+			setting.randomEventTarget = new[] { "_map_20", "_map_48", "_map_49" };
+			setting.randomWarBoss = new[] { "_map_war_boss1", "_map_war_boss2", "_map_war_boss2" };
+			setting.randomWarTarget = new[] { "_map_21", "_map_50", "_map_50" };
+			setting.randomEventZone = new[] {
+				new GameSetting.RandomEventZone { zoneName = "_map_event_day", eventTime = GameSetting.EventTime.Day },
+				new GameSetting.RandomEventZone { zoneName = "_map_event_night", eventTime = GameSetting.EventTime.Night },
+				new GameSetting.RandomEventZone { zoneName = "_map_event_any", eventTime = GameSetting.EventTime.Anytime },
+				new GameSetting.RandomEventZone { zoneName = "_map_event_any", eventTime = GameSetting.EventTime.Anytime },
+			};
+			gui.SetActive(true);
+
+			GameObject hud = Scenes.Screen<iGUICode_BreemVillage>();
+			var code = hud.GetComponent<iGUICode_BreemVillage>();
+			code.TexDay = new Texture2D(1, 1) { name = "TexDay" };
+			code.TexNight = new Texture2D(1, 1) { name = "TexNight" };
+			code.item_Obj_Pref = itemObject;
+
+			var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+			camera.AddComponent<Camera>();
+			camera.AddComponent<MouseOrbit>();
+			new GameObject("Minimap Camera") { tag = "MinimapCamera" }.AddComponent<Camera>();
+			new GameObject("Minimap Camera 2") { tag = "MinimapCamera2" }.AddComponent<Camera>().orthographicSize = 10;
+			new GameObject("Directional light").AddComponent<Light>().intensity = 0.7f;
+
+			var music = new GameObject("Music") { tag = "Music" };
+			music.AddComponent<AudioSource>();
+			SoundManager sounds = music.AddComponent<SoundManager>();
+			for (int i = 0; i < 4; i++) {
+				sounds.sound_List.Add(new SoundManager.Sound { audioClip = new AudioClip { name = "sound" + i } });
+			}
+
+			var ground = new GameObject("Ground") { tag = "Ground" };
+			MapName names = ground.AddComponent<MapName>();
+			names.mapName = "エリア" + scene.Substring(5);
+			names.mapNameEng = "Area " + scene.Substring(5);
+		}
+
+		// ---------- prefabs, set up once ----------
+
+		static void Prefabs()
+		{
+			if (items != null) { return; }
+			items = Inspector.Table<Item_Data.Item>(Inspector.DataFile("items.tsv"));
+			foreach (Item_Data.Item item in items) { item.item_Img = new Texture2D(1, 1) { name = "item_" + item.item_ID }; }
+
+			itemObject = Engine.NewPrefab("Item");
+			itemObject.AddComponent<Item_Obj>();
+			itemObject.AddComponent<SphereCollider>().isTrigger = true;
+			itemObject.AddComponent<Light>();
+			itemObject.AddComponent<Rigidbody>();
+
+			heroes = new GameObject[Scenes.classCodes.Length];
+			for (int i = 0; i < heroes.Length; i++) { heroes[i] = Hero(Scenes.classCodes[i]); }
+
+			pets = new GameObject[4];
+			for (int i = 0; i < pets.Length; i++) { pets[i] = Pet((NpcYouhei.PetId)i); }
+			accessories = new[] { Accessory() };
+
+			sleepEffect = Engine.NewPrefab("SleepEffect");
+			healEffect = Engine.NewPrefab("HealEffect");
+			rabbitEffect = Engine.NewPrefab("RabbitEffect");
+			vampolosEffect = Engine.NewPrefab("VampolosEffect");
+			rabbitObject = Creature("Rabbit", "ウサギ", "Rabbit");
+			vampolosObject = Creature("Vampolos", "ヴァンポロス", "Vampolos");
+			helper = Creature("Helper", "旅人", "Traveller");
+			helper.GetComponent<EnemyController>().nature = EnemyController.EnemyNature.NoAggro;
+		}
+
+		/// <summary>The helper that may turn up near a random-event area (ChangeScene's inspector list).</summary>
+		public static GameObject Helper()
+		{
+			Prefabs();
+			return helper;
+		}
+
+		static GameObject Child(GameObject parent, string name, bool active = true)
+		{
+			GameObject child = Engine.NewPrefab(name);
+			child.transform.parent = parent.transform;
+			child.SetActive(active);
+			return child;
+		}
+
+		// A hero of one class: its status, skills, controller and cast bar, and its bodies.
+		static GameObject Hero(string code)
+		{
+			GameObject hero = Engine.NewPrefab(code + "Hero");
+			hero.tag = "Player";
+			hero.AddComponent<CharacterController>();
+			hero.AddComponent<PlayerStatus>();
+			PlayerSkill skills = hero.AddComponent<PlayerSkill>();
+			hero.AddComponent<HeroController>();
+			hero.AddComponent<AnimationManager>();
+			skills.botBar = hero.AddComponent<BottomBar>();
+			Child(hero, "Body");
+			Child(hero, "BodyW", false);
+			Child(hero, "Sword");
+			foreach (int tree in new[] { 1000, 2000, 3000 }) {
+				for (int id = tree + 1; id <= tree + 8; id++) {
+					// Tree B and skill 3003 are buffs (raising attack and defence for a while); the rest attack.
+					if (tree == 2000 || id == 3003) {
+						var buff = new PlayerSkill.ActiveSkillBuff { skillID = id, castTime = 1, recastTime = 30, duration = 60 };
+						buff.addAttribute.Add(PlayerSkill.AddAttribute.atk);
+						buff.addAttribute.Add(PlayerSkill.AddAttribute.def);
+						Describe(buff, id);
+						skills.activeSkillBuff.Add(buff);
+					} else {
+						var attack = new PlayerSkill.ActiveSkillAttack { skillID = id, castTime = 1, recastTime = 10, skillRange = 5, power = 1.5f + (id % 1000) * 0.25f };
+						Describe(attack, id);
+						skills.activeSkillAttack.Add(attack);
+					}
+				}
+			}
+			return hero;
+		}
+
+		static void Describe(object skill, int id)
+		{
+			var type = skill.GetType();
+			type.GetField("skillName").SetValue(skill, "スキル" + id);
+			type.GetField("skillNameEng").SetValue(skill, "Skill " + id);
+			type.GetField("description").SetValue(skill, "スキル" + id + "の説明");
+			type.GetField("descriptionEng").SetValue(skill, "About skill " + id);
+			type.GetField("skillIcon").SetValue(skill, new Texture2D(1, 1) { name = "skill_" + id });
+		}
+
+		// A pet or bodyguard of one kind.
+		static GameObject Pet(NpcYouhei.PetId id)
+		{
+			GameObject pet = Engine.NewPrefab("Pet" + id);
+			pet.tag = "Pet";
+			pet.AddComponent<CharacterController>();
+			pet.AddComponent<PlayerStatus>().playerName = id.ToString();
+			PetController controller = pet.AddComponent<PetController>();
+			controller.Goei = id == NpcYouhei.PetId.Oya ? NpcYouhei.PetTokusei.OYA : (NpcYouhei.PetTokusei)(int)id + 1;
+			AnimationManagerPet animation = pet.AddComponent<AnimationManagerPet>();
+			animation.idle = new AnimationManagerPet.AnimationType01 { animation = new AnimationClip { name = "idle" } };
+			animation.cast = new AnimationManagerPet.AnimationType01 { animation = new AnimationClip { name = "cast" } };
+			animation.death = new AnimationManagerPet.AnimationType01 { animation = new AnimationClip { name = "death" } };
+			animation.move = new AnimationManagerPet.AnimationType02 { animation = new AnimationClip { name = "move" } };
+			animation.normalAttack = new List<AnimationManagerPet.AnimationNormalAttack> { new AnimationManagerPet.AnimationNormalAttack { animation = new AnimationClip { name = "attack" } } };
+			animation.criticalAttack = new List<AnimationManagerPet.AnimationCritAttack> { new AnimationManagerPet.AnimationCritAttack { animation = new AnimationClip { name = "critical" } } };
+			animation.takeAttack = new List<AnimationManagerPet.AnimationTakeAttack> { new AnimationManagerPet.AnimationTakeAttack { animation = new AnimationClip { name = "takeAttack" } } };
+			pet.AddComponent<Animation>();
+			pet.AddComponent<NpcMovePoint>().enabled = false;
+			return pet;
+		}
+
+		static GameObject Accessory()
+		{
+			GameObject accessory = Engine.NewPrefab("PetAcs");
+			accessory.tag = "PetAcs";
+			accessory.AddComponent<PetAcsController>();
+			accessory.AddComponent<AnimationManagerPetAcs>();
+			return accessory;
+		}
+
+		// A creature that the code sets into the world (the rabbit form, the vampolos, a helper).
+		static GameObject Creature(string name, string nameJa, string nameEng)
+		{
+			GameObject creature = Engine.NewPrefab(name);
+			creature.tag = "Enemy";
+			EnemyStatus status = creature.AddComponent<EnemyStatus>();
+			status.enemyName = nameJa;
+			status.enemyNameEng = nameEng;
+			status.status = new EnemyStatus.Attribute { hp = 100, atk = 5, def = 2, hit = 5, spd = 5, atkSpd = 100, atkRange = 2, movespd = 3 };
+			creature.AddComponent<EnemyController>();
+			creature.AddComponent<DropItem>().item_Obj_Pref = itemObject;
+			creature.AddComponent<AnimationManagerEnemy>();
+			Child(creature, "Minimap Sign");
+			Child(creature, "DetectArea");
+			Child(creature, "fake shadow");
+			return creature;
+		}
+	}
+}
