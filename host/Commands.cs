@@ -30,7 +30,9 @@ namespace Host
 				case "down": Touch(arg, "ClickDown"); break;
 				case "up": Touch(arg, "ClickUp"); break;
 				case "key":
+					// Held for one frame, released in the next (GetKeyUp).
 					Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), arg));
+					Engine.Step();
 					Engine.Step();
 					break;
 				case "go": Go(arg); break;
@@ -89,10 +91,18 @@ namespace Host
 			Engine.Step();
 		}
 
-		/// <summary>NAME.Component.field[.member...]: the value of a field or property of a component.</summary>
+		/// <summary>
+		/// NAME.Component.field[.member...]: the value of a field or property of a component (a number
+		/// picks a list's entry); or an engine setting such as Time.timeScale.
+		/// </summary>
 		public static string Get(string path)
 		{
 			string[] part = path.Split('.');
+			Type engine = typeof(Time).Assembly.GetType("UnityEngine." + part[0]);
+			if (engine != null && part.Length == 2) {
+				PropertyInfo p = engine.GetProperty(part[1], BindingFlags.Static | BindingFlags.Public);
+				if (p != null) { return Text(p.GetValue(null)); }
+			}
 			for (int i = 1; i < part.Length - 1; i++) {
 				GameObject g = Named(string.Join(".", part.Take(i)));
 				Component c = g?.GetComponent(part[i]);
@@ -109,6 +119,7 @@ namespace Host
 
 		static object Member(object on, string name)
 		{
+			if (on is IList list && int.TryParse(name, out int index)) { return list[index]; }
 			const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
 			for (Type t = on.GetType(); t != null; t = t.BaseType) {
 				FieldInfo f = t.GetField(name, any);

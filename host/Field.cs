@@ -21,6 +21,9 @@ namespace Host
 		// Scenes that only add to a field: the war area, its boss areas and the random event zones.
 		static readonly string[] addOns = { "_map_war", "_map_war_boss1", "_map_war_boss2", "_map_event_day", "_map_event_night", "_map_event_any" };
 
+		// The HUD's windows that its code opens without an Enable or Disable handler.
+		static readonly string[] hiddenWindows = { "DeadWin", "CommentWin", "PrisonWin", "LockpickWin", "BindWin", "Setting", "Blind" };
+
 		static GameObject itemObject;
 		static List<Item_Data.Item> items;
 		static GameObject[] heroes, pets, accessories;
@@ -75,6 +78,10 @@ namespace Host
 			gui.SetActive(true);
 
 			GameObject hud = Scenes.Screen<iGUICode_BreemVillage>();
+			// Layout data: the windows that the HUD's code opens start hidden.
+			foreach (iGUIElement e in hud.GetComponentsInChildren<iGUIElement>()) {
+				if (System.Array.IndexOf(hiddenWindows, e.name) >= 0) { e.enabled = false; }
+			}
 			var code = hud.GetComponent<iGUICode_BreemVillage>();
 			code.TexDay = new Texture2D(1, 1) { name = "TexDay" };
 			code.TexNight = new Texture2D(1, 1) { name = "TexNight" };
@@ -197,7 +204,8 @@ namespace Host
 			pet.AddComponent<CharacterController>();
 			pet.AddComponent<PlayerStatus>().playerName = id.ToString();
 			PetController controller = pet.AddComponent<PetController>();
-			controller.Goei = id == NpcYouhei.PetId.Oya ? NpcYouhei.PetTokusei.OYA : (NpcYouhei.PetTokusei)(int)id + 1;
+			// Each kind's trait follows None in the same order (Oya is OYA, Taunt is Taunt, ...).
+			controller.Goei = (NpcYouhei.PetTokusei)((int)id + 1);
 			AnimationManagerPet animation = pet.AddComponent<AnimationManagerPet>();
 			animation.idle = new AnimationManagerPet.AnimationType01 { animation = new AnimationClip { name = "idle" } };
 			animation.cast = new AnimationManagerPet.AnimationType01 { animation = new AnimationClip { name = "cast" } };

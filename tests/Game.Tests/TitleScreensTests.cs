@@ -76,6 +76,45 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void CreationStepsThroughTheClassesAndWritesTheSlot()
+		{
+			PlayerPrefs.SetInt("indexRootNo", 3);
+			Open("CharacterCreation");
+			Assert.Contains("\"Warrior\"", Show("DefName"));
+			Run("click ButtonBef");
+			Assert.Contains("\"DeathKnight\"", Show("DefName"));
+			// Locked unless unlocked, and only classes 0, 2 and 6 are always free.
+			Assert.NotEqual("", Show("LockClass"));
+			Run("click ButtonOK");
+			Assert.Equal("none", PlayerPrefs.GetString("pName[3]", "none"));
+			Run("click ButtonAft", "click ButtonAft", "click ButtonAft");
+			Assert.Contains("\"Cleric\"", Show("DefName"));
+			Assert.Equal("", Show("LockClass"));
+			Run("click Woman");
+			var preview = GameObject.FindWithTag("Player").GetComponent<SelectCharacter>();
+			Assert.True(preview.hero[2].activeSelf && preview.hero[2].transform.FindChild("Woman").gameObject.activeSelf);
+			Assert.False(preview.hero[0].activeSelf);
+			Run("click ButtonOK", "wait 0.2");
+			Assert.Equal("Kamisibai", Engine.sceneName);
+			Assert.Equal("Cleric", PlayerPrefs.GetString("pName[3]"));
+			Assert.Equal(2, PlayerPrefs.GetInt("pSelect[3]"));
+			Assert.Equal("True", PlayerPrefs.GetString("Woman[3]"));
+			Assert.Equal("_map_start", PlayerPrefs.GetString("LoadScene"));
+			Assert.Equal(80, PlayerPrefs.GetInt("Fuction[3][2]"));
+		}
+
+		[Fact]
+		public void CreationLeavesByBackOrEscape()
+		{
+			Open("CharacterCreation");
+			Run("key Escape");
+			Assert.Equal("SelectSave", Engine.sceneName);
+			Open("CharacterCreation");
+			Run("click Back");
+			Assert.Equal("TitleScene", Engine.sceneName);
+		}
+
+		[Fact]
 		public void PrologueTurnsItsPagesThenTheSceneChangeLoads()
 		{
 			var leftover = new GameObject("Hero") { tag = "Player" };

@@ -41,6 +41,24 @@ namespace Game.Tests
 
 		protected static string Show(string prefix) { return iGUI.iGUIRoot.Show(prefix); }
 
+		/// <summary>A saved slot 1 of that class, started through the scene change into its map.</summary>
+		protected void Play(int select = 2, string scene = "_map_start", string basyo = "Bind")
+		{
+			PlayerPrefs.SetInt("indexRootNo", 1);
+			PlayerPrefs.SetString("Enable Load[1]", "True");
+			PlayerPrefs.SetInt("pSelect[1]", select);
+			PlayerPrefs.SetString("pName[1]", "Hero");
+			PlayerPrefs.SetString("Basyo[1]", basyo);
+			PlayerPrefs.SetString("SceneName[1]", scene);
+			PlayerPrefs.SetString("LoadScene", scene);
+			Open("ChangeScene");
+			Run("wait 3");
+		}
+
+		protected static GameObject Hero { get { return GameObject.FindWithTag("Player"); } }
+
+		protected static GUI_Menu Menu { get { return GameObject.FindWithTag("GUI").GetComponent<GUI_Menu>(); } }
+
 		public void Dispose()
 		{
 			Engine.Reset();
