@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace Host
 {
-	public static class Field
+	public static partial class Field
 	{
 		/// <summary>Where each spawn point stands: the four compass sides and the home (Bind) point.</summary>
 		public static readonly (SpawnPointHero.CompassState side, Vector3 at)[] spawnPoints = {
@@ -105,7 +105,18 @@ namespace Host
 			MapName names = ground.AddComponent<MapName>();
 			names.mapName = "エリア" + scene.Substring(5);
 			names.mapNameEng = "Area " + scene.Substring(5);
+
+			PlaceServices(scene);
+			PlaceGimmicks(scene);
+			PlaceCreatures(scene);
+			PlacePets(scene);
 		}
+
+		// The placed objects of each part of the game, one file each (Field.*.cs).
+		static partial void PlaceServices(string scene);
+		static partial void PlaceGimmicks(string scene);
+		static partial void PlaceCreatures(string scene);
+		static partial void PlacePets(string scene);
 
 		// ---------- prefabs, set up once ----------
 
