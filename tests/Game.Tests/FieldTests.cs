@@ -69,6 +69,26 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void EventAreasFollowTheTimeOfDayAndHelpersTurnUp()
+		{
+			Play(scene: "_map_20");
+			var change = GameObject.Find("ChangeScene").GetComponent<global::ChangeScene>();
+			var night = new GameSetting.RandomEventZone { zoneName = "_map_event_night", eventTime = GameSetting.EventTime.Night };
+			GameSetting.Instance.randomEventZone = new[] { night, night };
+			Hero.GetComponent<HeroController>().lightPower = 0.7f;
+			change.Invoke("StartRandomEvent", 0);
+			Run("wait 0.1");
+			Assert.Null(GameObject.Find("_map_event_night"));
+			Hero.GetComponent<HeroController>().lightPower = 0.2f;
+			change.Invoke("StartRandomEvent", 0);
+			Run("wait 0.1");
+			Assert.NotNull(GameObject.Find("_map_event_night"));
+			change.Invoke("StartHelperEvent", 0);
+			Run("wait 0.1");
+			Assert.NotNull(GameObject.Find("Helper(Clone)"));
+		}
+
+		[Fact]
 		public void TheHudShowsTheHeroTheMapAndTheTime()
 		{
 			PlayerPrefs.SetInt("music", 5);
