@@ -163,9 +163,9 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 			else if (gui_menu.bag_item[intIndex].item_id == 3097)
 			{	// Ambellsash
 				gui_menu.bag_item[intIndex].item_amount -= 1;
-				// The value of lightPower decides which way time jumps: below 4 it is set to 0.79,
-				// otherwise to 0.01.
-				if (heroController.lightPower < 4f)
+				// The value of lightPower decides which way time jumps: at night (below 0.4) it is
+				// set to 0.79, by day to 0.01.
+				if (heroController.lightPower < 0.4f)
 				{
 					heroController.lightPower = 0.79f;
 				}
@@ -645,8 +645,9 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 	/// </summary>
 	public void EquipSelectionEquip_Click (iGUIButton caller)
 	{
+		// With the bag full the piece stays on.
+		if (!gui_menu.Pickup_Item(SelectionItem)) { return; }
 		gui_menu.RemoveStatEquipmentToPlayer(Item_Data.instance.Get_Item(SelectionItem.item_id));
-		gui_menu.Pickup_Item(SelectionItem);
 		if (CheckSlotEquipment() != -1)
 		{
 			gui_menu.slotEquipment_item[CheckSlotEquipment()].item_id = 0;
