@@ -82,6 +82,7 @@ namespace Host
 			foreach (iGUIElement e in hud.GetComponentsInChildren<iGUIElement>()) {
 				if (System.Array.IndexOf(hiddenWindows, e.name) >= 0) { e.enabled = false; }
 			}
+			HudLayout(hud);
 			var code = hud.GetComponent<iGUICode_BreemVillage>();
 			code.TexDay = new Texture2D(1, 1) { name = "TexDay" };
 			code.TexNight = new Texture2D(1, 1) { name = "TexNight" };

@@ -369,7 +369,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
     public void Quests_Click(iGUIImage caller, int intIndex)
     {
         //クエスト内でのインデックスを算出
-        int intSel = intIndex + (intQuestPage * 25);
+        int intSel = intIndex + (intQuestPage * 24);
 
         //対象アイテムを選択スロットとして登録
         gui_menu.indexInventory = intSel;
@@ -513,7 +513,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
         if (gui_menu.indexInventory < 0) return;
 
         //クエスト内でのインデックスを算出
-        int intSel = intIndex + (intQuestPage * 25);
+        int intSel = intIndex + (intQuestPage * 24);
 
         //クエスト選択枠を移動
         QuestSelect.setEnabled(true);
@@ -542,7 +542,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 
 
         //入れ替え元となるスロットを現在の移動先に変更しておく
-        gui_menu.indexInventory = intIndex;
+        gui_menu.indexInventory = intSel;
 
         // Called after the move so the quest slots are drawn again with the new contents.
         Quest_Enable(null);

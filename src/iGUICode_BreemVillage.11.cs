@@ -416,6 +416,11 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 	{
 		for(int i = 0; i < 6; i++)
 		{
+			// As in SkillTopItems_Click, the bag entry of an item slot is unlinked first.
+			if(gui_menu.hotKeySlot[0].hotKeyslot[i].linkIndex != -1 && gui_menu.hotKeySlot[0].hotKeyslot[i].isItem)
+			{
+				gui_menu.bag_item[ gui_menu.hotKeySlot[0].hotKeyslot[i].linkIndex ].linkIndex = -1;
+			}
 			gui_menu.hotKeySlot[0].hotKeyslot[i].linkIndex = -1;
 			gui_menu.hotKeySlot[0].hotKeyslot[i].item_id = 0;
 			gui_menu.hotKeySlot[0].hotKeyslot[i].item_amount = 0;

@@ -285,10 +285,9 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
     }
 
     /// <summary>
-    /// Draws one page of the quest item list. Each page uses a stride of 25 entries in quest_item
-    /// but shows only the first 24 of them. For example, page 0 shows entries 0 to 23 and page 1
-    /// shows entries 25 to 48. quest_item must be long enough for the current page plus the
-    /// look-ahead into the next one.
+    /// Draws one page of the quest item list, 24 entries of quest_item a page. For example, page 0
+    /// shows entries 0 to 23 and page 1 shows entries 24 to 47. quest_item must be long enough for
+    /// the current page plus the look-ahead into the next one.
     /// </summary>
     public void Quest_Enable(iGUIPanel caller)
     {
@@ -308,14 +307,14 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
             {
                 QuestL.enabled = false;
             }
-            // This is a look-ahead into the next page, covering entries (page + 1) * 25 up to that
+            // This is a look-ahead into the next page, covering entries (page + 1) * 24 up to that
             // value plus 23. The counter resets on any filled entry, so it can reach 24 only when
             // all 24 entries there have an item_id of 0 or less. For example, on page 0 it checks
-            // entries 25 to 48.
+            // entries 24 to 47.
             int intBlankCount = 0;
             for (int i = 0; i < 24; i++)
             {
-                if (gui_menu.quest_item[i + (intQuestPage + 1) * 25].item_id <= 0)
+                if (gui_menu.quest_item[i + (intQuestPage + 1) * 24].item_id <= 0)
                 {
                     intBlankCount++;
                 }
@@ -358,9 +357,9 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
                 else if (i == 22) { SItem = QuestNo23; BItem = QuestBlank23; }
                 else if (i == 23) { SItem = QuestNo24; BItem = QuestBlank24; }
 
-                // The same index, i + page * 25, is used for the item lookup and the typeSkill
+                // The same index, i + page * 24, is used for the item lookup and the typeSkill
                 // check, so both always refer to the same entry.
-                Item_Data.Item item = Item_Data.instance.Get_Item(gui_menu.quest_item[i + intQuestPage * 25].item_id);
+                Item_Data.Item item = Item_Data.instance.Get_Item(gui_menu.quest_item[i + intQuestPage * 24].item_id);
                 // A slot with no item shows its blank placeholder instead. The icon and the
                 // placeholder are always toggled as opposite states.
                 if (item != null)
@@ -370,7 +369,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
                     // pages. Without the reset, a yellow tint from a previous page would carry
                     // over to an entry that is not Attack.
                     SItem.color = Color.white;
-                    if (gui_menu.quest_item[i + intQuestPage * 25].typeSkill == GUI_Menu.TypeSkillHover.Attack)
+                    if (gui_menu.quest_item[i + intQuestPage * 24].typeSkill == GUI_Menu.TypeSkillHover.Attack)
                     {
                         SItem.color = Color.yellow;
                     }
