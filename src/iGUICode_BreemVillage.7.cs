@@ -767,7 +767,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 		// storehouse slot, so two pieces of the same equipment never merge.
 		if (this.gui_menu.bag_item[this.gui_menu.indexInventory].equipmentType == Item_Data.Equipment_Type.Null)
 		{
-			for (int i = 0; i <= 18; i++)
+			for (int i = 0; i < 18; i++)
 			{
 				// The match is on item_id alone, so the bag item's addItemEffect overwrites
 				// whatever effect the stored stack had.
@@ -820,10 +820,10 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 				}
 			}
 		}
-		// The storehouse is scanned from slot 0 through slot 18, which is 19 slots. Any id of 0 or
+		// The storehouse is scanned from slot 0 through slot 17, the 18 it shows. Any id of 0 or
 		// below counts as empty. If no slot is free, nothing moves, but the view is still
 		// refreshed.
-		for (int k = 0; k <= 18; k++)
+		for (int k = 0; k < 18; k++)
 		{
 			if (this.gui_menu.souko_item[k].item_id <= 0)
 			{
