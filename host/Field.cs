@@ -22,7 +22,8 @@ namespace Host
 		static readonly string[] addOns = { "_map_war", "_map_war_boss1", "_map_war_boss2", "_map_event_day", "_map_event_night", "_map_event_any" };
 
 		// The HUD's windows that its code opens without an Enable or Disable handler.
-		static readonly string[] hiddenWindows = { "DeadWin", "CommentWin", "PrisonWin", "LockpickWin", "BindWin", "Setting", "Blind" };
+		static readonly string[] hiddenWindows = { "DeadWin", "CommentWin", "PrisonWin", "LockpickWin", "BindWin", "Setting", "Blind",
+			"BagAlert", "SoukoAlert", "EquipmentAlert", "SkillAlert", "ShopAlert", "ShopItemAlert", "QuestMapAll" };
 
 		static GameObject itemObject;
 		static List<Item_Data.Item> items;

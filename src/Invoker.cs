@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Calls a method after a delay in scaled seconds, through one hidden object that counts the
-/// delays down each frame.
+/// Calls a method after a delay in real seconds, through one hidden object that counts the
+/// delays down each frame; it runs on while a window has stopped time (timeScale 0).
 /// </summary>
 public class Invoker : MonoBehaviour {
 
@@ -26,7 +26,7 @@ public class Invoker : MonoBehaviour {
 
 	void Update () {
 		foreach (Pending p in pending.ToArray()) {
-			p.timeLeft -= Time.deltaTime;
+			p.timeLeft -= Time.unscaledDeltaTime;
 			if (p.timeLeft <= 0f) {
 				pending.Remove(p);
 				p.func();

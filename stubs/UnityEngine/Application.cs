@@ -49,6 +49,8 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1;
+		// A frame's real length, whatever timeScale is.
+		public static float unscaledDeltaTime { get { return Engine.frameTime; } }
 	}
 
 	public enum KeyCode { Escape = 27 }

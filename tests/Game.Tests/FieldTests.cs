@@ -76,7 +76,7 @@ namespace Game.Tests
 			Assert.Contains("\"Lv. 1\\nHero\"", Show("NameLabel"));
 			Assert.Equal(100f, GameObject.Find("HpGage").GetComponent<iGUI.iGUIProgressBar>().value);
 			Assert.Contains("image=TexDay", Show("Daytime"));
-			Assert.Equal("Area start", GameObject.Find("MapLabel").GetComponent<iGUI.iGUILabel>().label.text);
+			Assert.Equal("Area 1", GameObject.Find("MapLabel").GetComponent<iGUI.iGUILabel>().label.text);
 			Assert.Equal(1f, GameObject.FindWithTag("Music").GetComponent<AudioSource>().volume);
 			Run("down CameraR", "wait 1");
 			Assert.Equal(-Camera.main.transform.eulerAngles.y, GameObject.Find("Hougaku").GetComponent<iGUI.iGUIImage>().rotation, 2);

@@ -42,7 +42,7 @@ namespace Game.Tests
 		protected static string Show(string prefix) { return iGUI.iGUIRoot.Show(prefix); }
 
 		/// <summary>A saved slot 1 of that class, started through the scene change into its map.</summary>
-		protected void Play(int select = 2, string scene = "_map_start", string basyo = "Bind")
+		protected void Play(int select = 2, string scene = "_map_1", string basyo = "Bind")
 		{
 			PlayerPrefs.SetInt("indexRootNo", 1);
 			PlayerPrefs.SetString("Enable Load[1]", "True");
