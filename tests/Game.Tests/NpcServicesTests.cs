@@ -126,6 +126,19 @@ namespace Game.Tests
 			Assert.Equal("_map_20", Engine.sceneName);
 		}
 
+		[Fact]
+		public void ACarrierWithoutTheFareCanOnlyBeRefused()
+		{
+			Start(40);
+			Meet("HakobiNpc");
+			Assert.DoesNotContain("HakobiOk [", Show("HakobiOk"));
+			Run("click HakobiNg");
+			Assert.Null(GameObject.Find("HakobiNpc"));
+			Assert.NotNull(GameObject.Find("HakobiNo(Clone)"));
+			Assert.Equal(40, Menu.money);
+			Assert.Equal(1f, Time.timeScale);
+		}
+
 		// ---------- rules ----------
 
 		[Theory]
