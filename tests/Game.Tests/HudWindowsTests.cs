@@ -7,7 +7,7 @@ namespace Game.Tests
 	public class HudWindowsTests : World
 	{
 		// Slot 1 in a map, with no war about to begin.
-		void Start(string scene = "_map_start")
+		void Start(string scene = "_map_1")
 		{
 			PlayerPrefs.SetInt("WarTime", 0);
 			Play(scene: scene);
@@ -190,7 +190,7 @@ namespace Game.Tests
 			Assert.Equal(("", 2), (Show("LockpickWin"), Menu.quest_item[2].item_amount));
 			Menu.askLockpickDisp = true;
 			Run("wait 0.1", "click LockpickOk", "wait 4");
-			Assert.Equal(("_map_30", "_map_start", "False"), (Engine.sceneName, PlayerPrefs.GetString("OutHouse[1]"), PlayerPrefs.GetString("OutHouseFlg[1]")));
+			Assert.Equal(("_map_30", "_map_1", "False"), (Engine.sceneName, PlayerPrefs.GetString("OutHouse[1]"), PlayerPrefs.GetString("OutHouseFlg[1]")));
 			Assert.Equal(1, Menu.quest_item[2].item_amount);
 			Hud.AskPrison(3);
 			Menu.askPrisonDisp = true;
