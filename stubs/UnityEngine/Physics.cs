@@ -95,6 +95,8 @@ namespace UnityEngine
 			}
 		}
 
+		public static bool GetIgnoreCollision(Collider collider1, Collider collider2) { return ignored.Contains((collider1, collider2)); }
+
 		public static Collider[] OverlapSphere(Vector3 position, float radius)
 		{
 			return colliders().Where(c => Vector3.Distance(position, c.transform.position) < radius + c.Radius).ToArray();
