@@ -1,6 +1,8 @@
 // The field scripts' placed objects: exits, item-gated zones, warps, doors and spawners, the paid
 // spawners, a walk-in door, timed reveals, a pass filter and a chest in _map_2; the scene-wide zones
-// each in a map of their own (_map_3 debuffs, _map_4 home, _map_6 night, _map_7 turning view).
+// each in a map of their own (_map_3 debuffs, _map_4 home, _map_6 night, _map_7 turning view);
+// the pets' kinds, the damage number, in _map_8 a barracks, a wolf to fight and a crate to break,
+// and in _map_9 the own pets.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,7 +10,17 @@ namespace Host
 {
 	public static partial class Field
 	{
-		static GameObject bandit, ghost, chestEffect;
+		static GameObject bandit, ghost, wolf, chestEffect;
+
+		static void Creatures()
+		{
+			if (bandit != null) { return; }
+			bandit = Creature("Bandit", "山賊", "Bandit");
+			ghost = Creature("Ghost", "幽霊", "Ghost");
+			wolf = Creature("Wolf", "狼", "Wolf");
+			wolf.GetComponent<EnemyStatus>().status.hp = 300;
+			chestEffect = Engine.NewPrefab("ChestEffect");
+		}
 
 		static partial void PlaceGimmicks(string scene)
 		{
@@ -28,11 +40,7 @@ namespace Host
 			if (scene == "_map_7") { Zone("TurnZone").AddComponent<Kaiten>().ftn = Kaiten.FullTimeN.Yes; }
 			if (scene != "_map_2") { return; }
 
-			if (bandit == null) {
-				bandit = Creature("Bandit", "山賊", "Bandit");
-				ghost = Creature("Ghost", "幽霊", "Ghost");
-				chestEffect = Engine.NewPrefab("ChestEffect");
-			}
+			Creatures();
 
 			// Exits to _map_1: over the north wall, and out of the arena.
 			var exit = Trigger("ExitNorth", 10, 20).AddComponent<OutWorld>();
@@ -113,6 +121,74 @@ namespace Host
 			area.fueruHp = 30;
 			area.moveSpeedUpTime = 20;
 			area.kesu_Item_Id = 6002;
+		}
+
+		// The own pets (GameSetting.Pet 4 to 8, each with its help for the owner), and the Taunt
+		// guard's second attack, the bash it fights with.
+		static void PetKinds()
+		{
+			string[] kinds = { "Gaw", "Rab", "Mof", "Spd", "Mow" };
+			for (int i = 0; i < kinds.Length; i++) {
+				GameObject pet = pets[4 + i] = Pet(NpcYouhei.PetId.Oya);
+				pet.name = "Pet" + kinds[i];
+				pet.GetComponent<PlayerStatus>().playerName = kinds[i];
+				pet.GetComponent<PetController>().Goei = NpcYouhei.PetTokusei.None;
+			}
+			pets[4].AddComponent<Pet_Gaw>();
+			pets[5].AddComponent<Pet_Rab>();
+			pets[6].AddComponent<Pet_Mof>();
+			pets[7].AddComponent<Pet_Spd>();
+			pets[8].AddComponent<Pet_Mow>();
+			pets[8].GetComponent<DropItem>().dropItems.Add(new DropItem.Drop { item_id = 5004 });
+			GameObject guard = pets[(int)NpcYouhei.PetId.Taunt];
+			AnimationManagerPet animation = guard.GetComponent<AnimationManagerPet>();
+			animation.normalAttack.Add(new AnimationManagerPet.AnimationNormalAttack { _name = "Bash", animation = Clip(guard.GetComponent<Animation>(), "bash") });
+			animation.criticalAttack.Add(new AnimationManagerPet.AnimationCritAttack { _name = "Heavy Bash", animation = Clip(guard.GetComponent<Animation>(), "heavyBash"), multipleDamage = 2 });
+			guard.GetComponent<PetController>().typeAttack = 1;
+		}
+
+		// The damage number: it rises from where it is made, facing the camera, and fades.
+		static GameObject DamageText()
+		{
+			GameObject text = Engine.NewPrefab("DamageText");
+			text.AddComponent<TextMesh>();
+			text.AddComponent<Renderer>();
+			text.AddComponent<TextDamage>().root = text;
+			return text;
+		}
+
+		static partial void PlacePets(string scene)
+		{
+			// A pen where the own pets keep company with whoever comes (quest companions: they stay here).
+			for (int i = 4; scene == "_map_9" && i < pets.Length; i++) {
+				var pet = (GameObject)Object.Instantiate(pets[i], new Vector3(5 * i - 30, 0, 15), Quaternion.identity);
+				pet.name = pets[i].name;
+				pet.GetComponent<PetController>().QuestFlag = true;
+			}
+			if (scene != "_map_8") { return; }
+			GameObject barracks = Place("Barracks", 10, 10);
+			barracks.transform.position = new Vector3(10, 1.5f, 10);
+			barracks.AddComponent<EnemyStatus>().fuction = EnemyStatus.Fuction.Asgard;
+			barracks.GetComponent<EnemyStatus>().status = new EnemyStatus.Attribute { hp = 100 };
+			barracks.AddComponent<EnemyController>().kubun = EnemyController.Kubun.Youhei;
+			barracks.GetComponent<EnemyController>().nature = EnemyController.EnemyNature.NoAggro;
+			barracks.AddComponent<DropItem>().item_Obj_Pref = itemObject;
+			barracks.AddComponent<NpcYouhei>().youheiStatus = new[] {
+				new NpcYouhei.Youhei { commentName = "盾の戦士", commentNameEng = "Shield warrior", cost = 5, petId = NpcYouhei.PetId.Taunt },
+				new NpcYouhei.Youhei { commentName = "呪い師", commentNameEng = "Hexer", cost = 8, petId = NpcYouhei.PetId.Hojo },
+				new NpcYouhei.Youhei { commentName = "癒し手", commentNameEng = "Healer", cost = 10, petId = NpcYouhei.PetId.Kaihuku },
+			};
+			Part(barracks, "DetectArea").AddComponent<DetectArea>();
+			Place("BarracksDoor", 10, 12);
+
+			Creatures();
+			Object.Instantiate(wolf, new Vector3(20, 0, 10), Quaternion.identity).name = "Wolf";
+
+			GameObject crate = Place("Crate", 20, -10);
+			crate.AddComponent<TakarabakoStatus>().status = new TakarabakoStatus.Attribute { hp = 20, def = 1 };
+			crate.AddComponent<TakarabakoController>();
+			crate.AddComponent<DropItem>().item_Obj_Pref = itemObject;
+			crate.GetComponent<DropItem>().dropItems.Add(new DropItem.Drop { item_id = 1001 });
 		}
 
 		static GameObject Place(string name, float x, float z)

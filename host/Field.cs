@@ -27,7 +27,7 @@ namespace Host
 		static GameObject itemObject;
 		static List<Item_Data.Item> items;
 		static GameObject[] heroes, pets, accessories;
-		static GameObject sleepEffect, healEffect, rabbitEffect, rabbitObject, vampolosEffect, vampolosObject, helper;
+		static GameObject sleepEffect, healEffect, rabbitEffect, rabbitObject, vampolosEffect, vampolosObject, helper, damageText;
 
 		public static void Register()
 		{
@@ -65,6 +65,7 @@ namespace Host
 			setting.rabbitObject = rabbitObject;
 			setting.vampolosEffect = vampolosEffect;
 			setting.vampolosObject = vampolosObject;
+			setting.damageText = damageText;
 			// Random.Range(0, Length - 1) never picks a list's last entry: it repeats the one before.
 			setting.randomEventTarget = new[] { "_map_20", "_map_48", "_map_49" };
 			setting.randomWarBoss = new[] { "_map_war_boss1", "_map_war_boss2", "_map_war_boss2" };
@@ -135,14 +136,19 @@ namespace Host
 			heroes = new GameObject[Scenes.classCodes.Length];
 			for (int i = 0; i < heroes.Length; i++) { heroes[i] = Hero(Scenes.classCodes[i]); }
 
-			pets = new GameObject[4];
-			for (int i = 0; i < pets.Length; i++) { pets[i] = Pet((NpcYouhei.PetId)i); }
-			accessories = new[] { Accessory() };
+			// The four bodyguards (NpcYouhei.PetId), then the own pets that help their owner.
+			pets = new GameObject[9];
+			for (int i = 0; i < 4; i++) { pets[i] = Pet((NpcYouhei.PetId)i); }
+			PetKinds();
+			// One accessory for each whistle (items 3015-3019).
+			accessories = new GameObject[5];
+			for (int i = 0; i < accessories.Length; i++) { accessories[i] = Accessory(i); }
 
 			sleepEffect = Engine.NewPrefab("SleepEffect");
 			healEffect = Engine.NewPrefab("HealEffect");
 			rabbitEffect = Engine.NewPrefab("RabbitEffect");
 			vampolosEffect = Engine.NewPrefab("VampolosEffect");
+			damageText = DamageText();
 			rabbitObject = Creature("Rabbit", "ウサギ", "Rabbit");
 			vampolosObject = Creature("Vampolos", "ヴァンポロス", "Vampolos");
 			helper = Creature("Helper", "旅人", "Traveller");
@@ -218,24 +224,35 @@ namespace Host
 			// Each kind's trait follows None in the same order (Oya is OYA, Taunt is Taunt, ...).
 			controller.Goei = (NpcYouhei.PetTokusei)((int)id + 1);
 			AnimationManagerPet animation = pet.AddComponent<AnimationManagerPet>();
-			animation.idle = new AnimationManagerPet.AnimationType01 { animation = new AnimationClip { name = "idle" } };
-			animation.cast = new AnimationManagerPet.AnimationType01 { animation = new AnimationClip { name = "cast" } };
-			animation.death = new AnimationManagerPet.AnimationType01 { animation = new AnimationClip { name = "death" } };
-			animation.move = new AnimationManagerPet.AnimationType02 { animation = new AnimationClip { name = "move" } };
-			animation.normalAttack = new List<AnimationManagerPet.AnimationNormalAttack> { new AnimationManagerPet.AnimationNormalAttack { animation = new AnimationClip { name = "attack" } } };
-			animation.criticalAttack = new List<AnimationManagerPet.AnimationCritAttack> { new AnimationManagerPet.AnimationCritAttack { animation = new AnimationClip { name = "critical" } } };
-			animation.takeAttack = new List<AnimationManagerPet.AnimationTakeAttack> { new AnimationManagerPet.AnimationTakeAttack { animation = new AnimationClip { name = "takeAttack" } } };
-			pet.AddComponent<Animation>();
+			Animation clips = pet.AddComponent<Animation>();
+			animation.idle = new AnimationManagerPet.AnimationType01 { animation = Clip(clips, "idle") };
+			animation.cast = new AnimationManagerPet.AnimationType01 { animation = Clip(clips, "cast") };
+			animation.death = new AnimationManagerPet.AnimationType01 { animation = Clip(clips, "death") };
+			animation.move = new AnimationManagerPet.AnimationType02 { animation = Clip(clips, "move") };
+			animation.normalAttack = new List<AnimationManagerPet.AnimationNormalAttack> { new AnimationManagerPet.AnimationNormalAttack { animation = Clip(clips, "attack") } };
+			animation.criticalAttack = new List<AnimationManagerPet.AnimationCritAttack> { new AnimationManagerPet.AnimationCritAttack { animation = Clip(clips, "critical"), multipleDamage = 2 } };
+			animation.takeAttack = new List<AnimationManagerPet.AnimationTakeAttack> { new AnimationManagerPet.AnimationTakeAttack { animation = Clip(clips, "takeAttack") } };
 			pet.AddComponent<NpcMovePoint>().enabled = false;
+			pet.AddComponent<DropItem>().item_Obj_Pref = itemObject;
 			return pet;
 		}
 
-		static GameObject Accessory()
+		static AnimationClip Clip(Animation animation, string name)
 		{
-			GameObject accessory = Engine.NewPrefab("PetAcs");
+			var clip = new AnimationClip { name = name };
+			animation.AddClip(clip, name);
+			return clip;
+		}
+
+		static GameObject Accessory(int index)
+		{
+			GameObject accessory = Engine.NewPrefab("PetAcs" + index);
 			accessory.tag = "PetAcs";
-			accessory.AddComponent<PetAcsController>();
-			accessory.AddComponent<AnimationManagerPetAcs>();
+			accessory.AddComponent<PetAcsController>().modelMesh = new List<GameObject>();
+			Animation clips = accessory.AddComponent<Animation>();
+			AnimationManagerPetAcs animation = accessory.GetComponent<AnimationManagerPetAcs>();
+			animation.idle = new AnimationManagerPetAcs.AnimationType01 { animation = Clip(clips, "idle") };
+			animation.move = new AnimationManagerPetAcs.AnimationType02 { animation = Clip(clips, "move") };
 			return accessory;
 		}
 

@@ -405,9 +405,7 @@ public class AnimationManagerPet : MonoBehaviour {
 			ame.TakeAttack();
 			return;
 		}
-		// The guard checks the entry at typeAttack, but the clip played is the one at
-		// typeTakeAttack, so both indices must be valid for takeAttack.
-		if(takeAttack.Count == 0 || takeAttack[petController.typeAttack].animation == null) return;
+		if(takeAttack.Count == 0 || takeAttack[petController.typeTakeAttack].animation == null) return;
 		try{
 			GetComponent<Animation>().CrossFade(takeAttack[petController.typeTakeAttack].animation.name);
 			GetComponent<Animation>()[takeAttack[petController.typeTakeAttack].animation.name].speed = takeAttack[petController.typeTakeAttack].speedAnimation;

@@ -162,6 +162,10 @@ public class EnemyController : MonoBehaviour {
 		}
 		int damage = System.Math.Max(1, (int)(atk - status.status.def));
 		status.status.hp = System.Math.Max(0, status.status.hp - damage);
+		if (GameSetting.Instance != null && GameSetting.Instance.damageText != null) {
+			GameObject number = (GameObject)Instantiate(GameSetting.Instance.damageText, transform.position + Vector3.up * 2f, Quaternion.identity);
+			number.GetComponent<TextDamage>().SetDamage(damage.ToString(), Color.white);
+		}
 		if (ame == null) ame = GetComponent<AnimationManagerEnemy>();
 		if (ame != null) ame.TakeAttack();
 		if (status.status.hp <= 0) {
@@ -197,6 +201,8 @@ public class EnemyController : MonoBehaviour {
 		if (Random.Range(0f, hit + ps.statusCal.spd) >= hit) return;
 		int damage = System.Math.Max(1, status.status.atk - ps.statusCal.def);
 		ps.statusCal.hp = System.Math.Max(0, ps.statusCal.hp - damage);
+		PetController pet = target.GetComponent<PetController>();
+		if (pet != null) pet.TakeAttack();
 	}
 
 	// The stand-in goes and the model shows again.

@@ -20,6 +20,8 @@ public class GameSetting : MonoBehaviour {
 	public GameObject rabbitObject;
 	public GameObject vampolosEffect;
 	public GameObject vampolosObject;
+	// The floating damage number (TextDamage on a TextMesh) shown over a creature that is hit.
+	public GameObject damageText;
 
 	// Scenes where a random or helper event may start.
 	public string[] randomEventTarget = new string[0];

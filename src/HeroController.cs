@@ -237,7 +237,8 @@ public class HeroController : MonoBehaviour {
 		}
 		LookAtTarget(goal);
 		float speed = playerStatus.statusCal.movespd > 0f ? playerStatus.statusCal.movespd : moveSpeed;
-		float step = System.Math.Min(speed * Time.deltaTime, distance - stop);
+		// Ends a little inside the range, so that rounding does not leave the hero just outside it.
+		float step = System.Math.Min(speed * Time.deltaTime, distance - stop + 0.01f);
 		Vector3 motion = new Vector3(goal.x - transform.position.x, 0f, goal.z - transform.position.z) * (step / distance);
 		if (controller != null) {
 			controller.Move(motion);

@@ -209,6 +209,12 @@ public class PetAcsController : MonoBehaviour
         Invoke("resetCheckAttack", 0.1f);
     }
 
+    // Clears the accessory's attack latch, as ResetState asks 0.1 s later.
+    void resetCheckAttack()
+    {
+        animationManager.checkAttack = false;
+    }
+
     public void ResetMove()
     {
         moveSpeed = 0f;

@@ -8,9 +8,12 @@ using System.Collections.Generic;
 /// </summary>
 public class PetController : MonoBehaviour {
 
+	// Attack and TakeAtk run until AnimationManagerPet hands back WaitAttack or Idle at the clip's end.
 	public enum ControlAnimationState {
 		Idle,
-		WaitAttack
+		WaitAttack,
+		Attack,
+		TakeAtk
 	}
 
 	// None for an own pet; a bodyguard's special role otherwise.
@@ -36,6 +39,8 @@ public class PetController : MonoBehaviour {
 	public float attackRange = 2f;
 	// Seconds from one swing to the next.
 	public float attackInterval = 1.5f;
+	// Units a second while it is off the ground.
+	public float fallSpeed = 10f;
 
 	private GameObject hero;
 	private HeroController heroController;
@@ -51,6 +56,9 @@ public class PetController : MonoBehaviour {
 	}
 
 	void Update () {
+		// Falls to the ground (a war summon is dropped from above).
+		CharacterController body = GetComponent<CharacterController>();
+		if (body != null && !body.isGrounded) body.Move(new Vector3(0f, -fallSpeed * Time.deltaTime, 0f));
 		depopTimer -= Time.deltaTime;
 		if (depopTimer <= 0f) {
 			Depop();
@@ -78,12 +86,14 @@ public class PetController : MonoBehaviour {
 			target = null;
 			getSkillTarget = false;
 		}
-		// Joins in on what the hero is attacking: a creature or a chest.
-		if (target == null && heroController.flgAttacking && heroController.target != null
-		    && (heroController.target.GetComponent<EnemyController>() != null || heroController.target.GetComponent<TakarabakoController>() != null)) {
+		// Joins in on the creature the hero is attacking, or goes for the chest it targets.
+		if (target == null && heroController.target != null
+		    && ((heroController.flgAttacking && heroController.target.GetComponent<EnemyController>() != null) || heroController.target.GetComponent<TakarabakoController>() != null)) {
 			target = heroController.target;
 			getSkillTarget = true;
 		}
+		swingTimer -= Time.deltaTime;
+		if (ctrlAnimState == ControlAnimationState.TakeAtk || (ctrlAnimState == ControlAnimationState.Attack && target != null)) return;
 
 		if (target == null) {
 			ctrlAnimState = ControlAnimationState.Idle;
@@ -104,17 +114,27 @@ public class PetController : MonoBehaviour {
 		float toTarget = FlatDistance(target.transform.position);
 		if (toTarget > attackRange) {
 			swingTimer = 0f;
-			MoveToward(target.transform.position, toTarget - attackRange);
+			// A little inside the range, so that rounding does not leave it just outside.
+			MoveToward(target.transform.position, toTarget - attackRange + 0.01f);
 			if (ani != null) ani.animationState = ani.Move;
 			return;
 		}
 		LookAtFlat(target.transform.position);
-		swingTimer -= Time.deltaTime;
-		if (swingTimer <= 0f && ani != null) {
+		if (ani == null) return;
+		ani.animationState = ani.Idle;
+		if (swingTimer <= 0f) {
 			swingTimer = attackInterval;
+			ctrlAnimState = ControlAnimationState.Attack;
 			bool critical = status != null && Random.value * 100f < status.statusCal.criticalRate;
 			ani.animationState = critical ? (AnimationManagerPet.AnimationHandle)ani.CriticalAttack : ani.Attack;
 		}
+	}
+
+	// A hit from a creature: the pet reacts (AnimationManagerPet.TakeAttack) before it goes on.
+	public void TakeAttack () {
+		if (ani == null || status.statusCal.hp <= 0) return;
+		ctrlAnimState = ControlAnimationState.TakeAtk;
+		ani.animationState = ani.TakeAttack;
 	}
 
 	// After its death the pet goes.

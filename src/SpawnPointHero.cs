@@ -273,6 +273,7 @@ public class SpawnPointHero : MonoBehaviour
         objPet.GetComponent<NpcMovePoint>().movePoints[2] = new Vector3(Random.Range(-38f, 57f), objPlayer.transform.position.y, Random.Range(-77f, -4f));
         objPet.GetComponent<NpcMovePoint>().movePoints[3] = new Vector3(Random.Range(-38f, 57f), objPlayer.transform.position.y, Random.Range(-77f, -4f));
         objPet.GetComponent<NpcMovePoint>().loopMoving = true;
+        objPet.GetComponent<NpcMovePoint>().enabled = true;
 
         
     }

@@ -243,6 +243,9 @@ namespace UnityEngine
 			}
 			RunInvocations();
 			RunRoutines();
+			foreach (Animation a in objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components).OfType<Animation>().ToArray()) {
+				if (a.enabled) { a.Advance(Time.deltaTime); }
+			}
 			foreach (MonoBehaviour b in Live()) {
 				if (b.started && Running(b)) { Send(b, "LateUpdate"); }
 			}

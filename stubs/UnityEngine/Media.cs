@@ -1,6 +1,7 @@
 // Plain stand-ins for what Unity draws and plays: cameras, lights, audio, renderers, materials,
 // textures, text meshes, GUI textures, animations, the immediate-mode GUI and gizmos. They keep
-// the values set on them and draw or play nothing; GUI keeps a list of this frame's draw calls.
+// the values set on them and draw or play nothing, but an animation runs its clip's time on; GUI
+// keeps a list of this frame's draw calls.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -104,7 +105,11 @@ namespace UnityEngine
 		public Rect pixelInset { get; set; }
 	}
 
-	public class AnimationClip : Object { }
+	public class AnimationClip : Object
+	{
+		// Seconds; a plain stand-in value (Unity reads it from the clip's data).
+		public float length { get; set; } = 1;
+	}
 
 	public class AnimationState
 	{
@@ -126,14 +131,31 @@ namespace UnityEngine
 			}
 		}
 
+		// The clips it holds, as in the inspector's list; a clip's state runs for the clip's length.
+		List<AnimationClip> clips = new List<AnimationClip>();
+
+		public void AddClip(AnimationClip clip, string newName)
+		{
+			clips.Add(newName == clip.name ? clip : new AnimationClip { name = newName, length = clip.length });
+		}
+
+		// A clip that is not playing starts from its beginning; the one playing runs on.
 		public bool Play(string animation)
 		{
+			if (playing != animation) { this[animation].normalizedTime = 0; }
 			playing = animation;
-			this[animation].normalizedTime = 0;
 			return true;
 		}
 
-		public void CrossFade(string animation) { playing = animation; }
+		public void CrossFade(string animation) { Play(animation); }
+
+		// Each frame the playing state moves on by deltaTime * speed / length.
+		internal void Advance(float deltaTime)
+		{
+			if (playing == null) { return; }
+			AnimationClip clip = clips.Find(c => c.name == playing);
+			this[playing].normalizedTime += deltaTime * this[playing].speed / (clip == null ? 1 : clip.length);
+		}
 	}
 
 	public class GUIContent

@@ -16,11 +16,14 @@ namespace Game.Tests
 
 		static PlayerStatus Status { get { return Hero.GetComponent<PlayerStatus>(); } }
 
+		static SpawnPointHero Spawn { get { return GameObject.FindWithTag("SpawnHero").GetComponent<SpawnPointHero>(); } }
+
 		[Fact]
 		public void TheNorthExitSavesTheSlotAndLandsAtTheNextMapsNorthSpawn()
 		{
 			Play(scene: "_map_2");
-			GameObject.FindWithTag("SpawnHero").GetComponent<SpawnPointHero>().SpawnPet(0, 100, 0);
+			Spawn.SpawnPet(0, 100, 0);
+			Spawn.SpawnPetAcs(0);
 			Run("go ExitNorth", "wait 0.5");
 			Assert.Equal("North", PlayerPrefs.GetString("Basyo[1]"));
 			Assert.Equal(0f, PlayerPrefs.GetFloat("Hougaku[1]", -1));
@@ -31,6 +34,7 @@ namespace Game.Tests
 			Assert.Equal("_map_1", Engine.sceneName);
 			Assert.Equal(new Vector3(0, 0, 40), Hero.transform.position);
 			Assert.Equal(Hero.transform.position, GameObject.FindWithTag("Pet").transform.position);
+			Assert.True(Vector3.Distance(Hero.transform.position, GameObject.FindWithTag("PetAcs").transform.position) < 0.5f);
 		}
 
 		[Fact]
@@ -79,8 +83,12 @@ namespace Game.Tests
 		{
 			Hold("Quest", 0, 6006, 2);
 			Play(scene: "_map_2");
-			Run("go Warp");
+			Spawn.SpawnPet(4, 100, 0);
+			Spawn.SpawnPet(1, 100, 0);
+			Run("wait 0.1", "go Warp");
 			Assert.Equal(new Vector3(-20, 0, -20), Hero.transform.position);
+			Assert.Equal(Hero.transform.position, GameObject.Find("PetGaw(Clone)").transform.position);
+			Assert.NotEqual(Hero.transform.position, GameObject.Find("PetTaunt(Clone)").transform.position);
 			Assert.Equal(2, Menu.quest_item[0].item_amount);
 			Run("go ArenaGate");
 			Assert.Equal(new Vector3(-25, 0, -25), Hero.transform.position);
