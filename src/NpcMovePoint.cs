@@ -26,7 +26,8 @@ public class NpcMovePoint : MonoBehaviour {
 	void Update () {
 		if (index >= movePoints.Length) return;
 		if (enemyController != null && enemyController.target != null && enemyController.chaseTarget) return;
-		if (petController != null && petController.target != null) return;
+		// A pet walks a route only when it loops (as in a war); otherwise it follows the hero.
+		if (petController != null && (petController.target != null || !loopMoving)) return;
 
 		// Moves on the ground plane only.
 		Vector3 goal = new Vector3(movePoints[index].x, transform.position.y, movePoints[index].z);

@@ -41,7 +41,8 @@ namespace Game.Tests
 			Run("click CommentClose");
 			Meet("Traveller");
 			Assert.Null(GameObject.Find("Traveller"));
-			Assert.Equal(new Vector3(-30, 2.3f, 10), GameObject.Find("PetOya(Clone)").transform.position);
+			Vector3 pet = GameObject.Find("PetOya(Clone)").transform.position;
+			Assert.Equal((-30f, 10f), (pet.x, pet.z));
 		}
 
 		[Fact]

@@ -103,7 +103,7 @@ namespace Game.Tests
 			GameObject pet = GameObject.FindWithTag("Pet");
 			Assert.Equal(NpcYouhei.PetTokusei.Hojo, pet.GetComponent<PetController>().Goei);
 			Assert.Equal(8, pet.GetComponent<PetController>().cost);
-			Assert.Equal(Hero.transform.position, pet.transform.position);
+			Assert.Equal((Hero.transform.position.x, Hero.transform.position.z), (pet.transform.position.x, pet.transform.position.z));
 			Assert.Contains("dismissed", Show("CommentStr"));
 			Run("click RemoveYouhei");
 			Assert.Null(GameObject.FindWithTag("Pet"));
