@@ -205,14 +205,13 @@ namespace Host
 			return hero;
 		}
 
-		static void Describe(object skill, int id)
+		static void Describe(PlayerSkill.ActiveSkill skill, int id)
 		{
-			var type = skill.GetType();
-			type.GetField("skillName").SetValue(skill, "スキル" + id);
-			type.GetField("skillNameEng").SetValue(skill, "Skill " + id);
-			type.GetField("description").SetValue(skill, "スキル" + id + "の説明");
-			type.GetField("descriptionEng").SetValue(skill, "About skill " + id);
-			type.GetField("skillIcon").SetValue(skill, new Texture2D(1, 1) { name = "skill_" + id });
+			skill.skillName = "スキル" + id;
+			skill.skillNameEng = "Skill " + id;
+			skill.description = "スキル" + id + "の説明";
+			skill.descriptionEng = "About skill " + id;
+			skill.skillIcon = new Texture2D(1, 1) { name = "skill_" + id };
 		}
 
 		// A pet or bodyguard of one kind.

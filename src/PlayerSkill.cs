@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// The hero's skills (ids 1001..1008, 2001..2008, 3001..3008, one block per tree), with the
@@ -32,8 +33,9 @@ public class PlayerSkill : MonoBehaviour {
 		public Texture2D skillIcon;
 	}
 
+	// What buff and attack skills share: names, icon, points, cast and recast times.
 	[System.Serializable]
-	public class ActiveSkillBuff {
+	public class ActiveSkill {
 		public int skillID;
 		public string skillName;
 		public string skillNameEng;
@@ -45,6 +47,10 @@ public class PlayerSkill : MonoBehaviour {
 		public float recastTime;
 		// Below 0 once the skill is ready again.
 		[HideInInspector]public float recastTimer = -1f;
+	}
+
+	[System.Serializable]
+	public class ActiveSkillBuff : ActiveSkill {
 		// Seconds the buff lasts.
 		public float duration;
 		// Stats raised while it lasts (PlayerStatus buff timers); hp heals healHp.
@@ -55,17 +61,7 @@ public class PlayerSkill : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	public class ActiveSkillAttack {
-		public int skillID;
-		public string skillName;
-		public string skillNameEng;
-		public string description;
-		public string descriptionEng;
-		public Texture2D skillIcon;
-		[HideInInspector]public int skillPoint;
-		public float castTime;
-		public float recastTime;
-		[HideInInspector]public float recastTimer = -1f;
+	public class ActiveSkillAttack : ActiveSkill {
 		public float skillRange = 3f;
 		// The hit is statusCal.atk times power.
 		public float power = 1f;
@@ -113,11 +109,8 @@ public class PlayerSkill : MonoBehaviour {
 
 	void Update () {
 		Cache();
-		for (int i = 0; i < activeSkillAttack.Count; i++) {
-			if (activeSkillAttack[i].recastTimer >= 0f) activeSkillAttack[i].recastTimer -= Time.deltaTime;
-		}
-		for (int i = 0; i < activeSkillBuff.Count; i++) {
-			if (activeSkillBuff[i].recastTimer >= 0f) activeSkillBuff[i].recastTimer -= Time.deltaTime;
+		foreach (ActiveSkill skill in activeSkillAttack.Concat<ActiveSkill>(activeSkillBuff)) {
+			if (skill.recastTimer >= 0f) skill.recastTimer -= Time.deltaTime;
 		}
 		for (int i = 0; i < durationBuff.Length; i++) {
 			if (!durationBuff[i].isCount) continue;
