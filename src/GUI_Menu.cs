@@ -249,30 +249,25 @@ public class GUI_Menu : MonoBehaviour {
 	}
 
 	public void AddStatEquipmentToPlayer (Item_Data.Item item) {
-		if (item == null) {
-			return;
-		}
-		PlayerStatus playerStatus = HeroStatus();
-		playerStatus.equipAtk += item.atk;
-		playerStatus.equipDef += item.def;
-		playerStatus.equipHit += item.hit;
-		playerStatus.equipSpd += item.spd;
-		playerStatus.equipCriPercent += item.criPercent;
-		playerStatus.equipMoveSpd += item.moveSpd;
-		playerStatus.UpdateAttribute();
+		ChangeEquipment(item, 1);
 	}
 
 	public void RemoveStatEquipmentToPlayer (Item_Data.Item item) {
+		ChangeEquipment(item, -1);
+	}
+
+	// Adds (sign 1) or takes away (sign -1) the item's stats from the hero's equipment sums.
+	private void ChangeEquipment (Item_Data.Item item, int sign) {
 		if (item == null) {
 			return;
 		}
 		PlayerStatus playerStatus = HeroStatus();
-		playerStatus.equipAtk -= item.atk;
-		playerStatus.equipDef -= item.def;
-		playerStatus.equipHit -= item.hit;
-		playerStatus.equipSpd -= item.spd;
-		playerStatus.equipCriPercent -= item.criPercent;
-		playerStatus.equipMoveSpd -= item.moveSpd;
+		playerStatus.equipAtk += sign * item.atk;
+		playerStatus.equipDef += sign * item.def;
+		playerStatus.equipHit += sign * item.hit;
+		playerStatus.equipSpd += sign * item.spd;
+		playerStatus.equipCriPercent += sign * item.criPercent;
+		playerStatus.equipMoveSpd += sign * item.moveSpd;
 		playerStatus.UpdateAttribute();
 	}
 
