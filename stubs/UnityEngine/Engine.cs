@@ -127,10 +127,15 @@ namespace UnityEngine
 			return true;
 		}
 
+		/// <summary>The components of type T on the scene's active objects, as they are now.</summary>
+		internal static T[] Active<T>()
+		{
+			return objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
+		}
+
 		static IEnumerable<MonoBehaviour> Live()
 		{
-			return objects.Where(g => !g.destroyed && g.activeInHierarchy)
-				.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.awoken).ToArray();
+			return Active<MonoBehaviour>().Where(b => b.awoken).ToArray();
 		}
 
 		static bool Running(MonoBehaviour b) { return !b.destroyed && !b.gameObject.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
@@ -243,7 +248,7 @@ namespace UnityEngine
 			}
 			RunInvocations();
 			RunRoutines();
-			foreach (Animation a in objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components).OfType<Animation>().ToArray()) {
+			foreach (Animation a in Active<Animation>()) {
 				if (a.enabled) { a.Advance(Time.deltaTime); }
 			}
 			foreach (MonoBehaviour b in Live()) {

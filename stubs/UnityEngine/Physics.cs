@@ -79,7 +79,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<Collider> colliders()
 		{
-			return Engine.objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().Where(c => c.Live);
+			return Engine.Active<Collider>().Where(c => c.Live);
 		}
 
 		public static void IgnoreCollision(Collider collider1, Collider collider2) { IgnoreCollision(collider1, collider2, true); }
