@@ -47,17 +47,18 @@ public class PetController : MonoBehaviour {
 	private PlayerStatus status;
 	private AnimationManagerPet ani;
 	private NpcMovePoint movePoint;
+	private CharacterController body;
 	private float swingTimer;
 
 	void Start () {
 		status = GetComponent<PlayerStatus>();
 		ani = GetComponent<AnimationManagerPet>();
 		movePoint = GetComponent<NpcMovePoint>();
+		body = GetComponent<CharacterController>();
 	}
 
 	void Update () {
 		// Falls to the ground (a war summon is dropped from above).
-		CharacterController body = GetComponent<CharacterController>();
 		if (body != null && !body.isGrounded) body.Move(new Vector3(0f, -fallSpeed * Time.deltaTime, 0f));
 		depopTimer -= Time.deltaTime;
 		if (depopTimer <= 0f) {
