@@ -57,8 +57,11 @@ namespace Host
 			NpcMovePoint stroll = Npc("Cat", new Vector3(-25, 1.5f, 35), EnemyController.Kubun.None, EnemyStatus.Fuction.Zaia, EnemyController.EnemyNature.Wild).AddComponent<NpcMovePoint>();
 			stroll.movePoints = new[] { new Vector3(-25, 1.5f, 24) };
 			stroll.speed = 1;
-			Npc("Boar", new Vector3(-20, 1.5f, -25), EnemyController.Kubun.None, EnemyStatus.Fuction.Titano, EnemyController.EnemyNature.SuperWild);
-			Npc("Bat", new Vector3(-23.8f, 1.5f, -25), EnemyController.Kubun.None, EnemyStatus.Fuction.Vampolos, EnemyController.EnemyNature.Wild);
+			// The boar's hits poison for 10 s, the bat's blind for 5 s.
+			Npc("Boar", new Vector3(-20, 1.5f, -25), EnemyController.Kubun.None, EnemyStatus.Fuction.Titano, EnemyController.EnemyNature.SuperWild)
+				.GetComponent<EnemyStatus>().poisonFlg = 10;
+			Npc("Bat", new Vector3(-23.8f, 1.5f, -25), EnemyController.Kubun.None, EnemyStatus.Fuction.Vampolos, EnemyController.EnemyNature.Wild)
+				.GetComponent<EnemyStatus>().blindFlg = 5;
 			Npc("Deer", new Vector3(-30, 1.5f, -10), EnemyController.Kubun.None, EnemyStatus.Fuction.Helheim);
 			if (scene == "_map_start") { Tutorial(); }
 		}

@@ -241,6 +241,8 @@ public class AnimationManagerPet : MonoBehaviour {
 					}else if(petController.Goei == NpcYouhei.PetTokusei.Kaihuku){
 						// nambah health yg punya 
 						playerOyaStatus.statusCal.hp += (int)((float)playerOyaStatus.statusCal.hp * 0.15f);
+						if (playerOyaStatus.statusCal.hp > playerOyaStatus.hpMax)
+							playerOyaStatus.statusCal.hp = playerOyaStatus.hpMax;
 						if(GameSetting.Instance.healEffect != null){
 							Instantiate(GameSetting.Instance.healEffect, rootObject.transform.position, rootObject.transform.rotation);
 						}
@@ -250,10 +252,10 @@ public class AnimationManagerPet : MonoBehaviour {
 						for(int i = 0; i < dedamauPet.Length; i++){
 							PlayerStatus target_petstatus = dedamauPet[i].GetComponent<PlayerStatus>();
 							if(target_petstatus != null){
-								// Pets already at hpMax are skipped, but the gain itself can still
-								// push hp above hpMax.
 								if(target_petstatus.statusCal.hp < target_petstatus.hpMax){
 									target_petstatus.statusCal.hp += (int)((float)target_petstatus.statusCal.hp * 0.15f);
+									if (target_petstatus.statusCal.hp > target_petstatus.hpMax)
+										target_petstatus.statusCal.hp = target_petstatus.hpMax;
 									if(GameSetting.Instance.healEffect != null){
 										Instantiate(GameSetting.Instance.healEffect, dedamauPet[i].transform.position, dedamauPet[i].transform.rotation);
 									}
@@ -357,6 +359,8 @@ public class AnimationManagerPet : MonoBehaviour {
 					}else if(petController.Goei == NpcYouhei.PetTokusei.Kaihuku){
 						// nambah health yg punya
 						playerOyaStatus.statusCal.hp += (int)((float)playerOyaStatus.statusCal.hp * 0.15f);
+						if (playerOyaStatus.statusCal.hp > playerOyaStatus.hpMax)
+							playerOyaStatus.statusCal.hp = playerOyaStatus.hpMax;
 						if(GameSetting.Instance.healEffect != null){
 							Instantiate(GameSetting.Instance.healEffect, rootObject.transform.position, rootObject.transform.rotation);
 						}
@@ -368,6 +372,8 @@ public class AnimationManagerPet : MonoBehaviour {
 							if(target_petstatus != null){
 								if(target_petstatus.statusCal.hp < target_petstatus.hpMax){
 									target_petstatus.statusCal.hp += (int)((float)target_petstatus.statusCal.hp * 0.15f);
+									if (target_petstatus.statusCal.hp > target_petstatus.hpMax)
+										target_petstatus.statusCal.hp = target_petstatus.hpMax;
 									if(GameSetting.Instance.healEffect != null){
 										Instantiate(GameSetting.Instance.healEffect, dedamauPet[i].transform.position, dedamauPet[i].transform.rotation);
 									}

@@ -203,6 +203,12 @@ public class EnemyController : MonoBehaviour {
 		ps.statusCal.hp = System.Math.Max(0, ps.statusCal.hp - damage);
 		PetController pet = target.GetComponent<PetController>();
 		if (pet != null) pet.TakeAttack();
+		// The creature's flags give the hero that many seconds of poison, snare and blindness.
+		HeroController hero = target.GetComponent<HeroController>();
+		if (hero == null) return;
+		if (status.poisonFlg > 0f) hero.poisonTimer = status.poisonFlg;
+		if (status.snareFlg > 0f) hero.stunTimer = status.snareFlg;
+		if (status.blindFlg > 0f) hero.blindTimer = status.blindFlg;
 	}
 
 	// The stand-in goes and the model shows again.
@@ -217,7 +223,7 @@ public class EnemyController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Death: the hero gains expGive when it or a pet made the kill, a hired pet's fee is paid,
+	/// Death: the hero gains expGive and the hired pets are paid their fees when it or a pet made the kill,
 	/// the drops fall, and the object goes.
 	/// </summary>
 	private void Dead () {
@@ -230,14 +236,16 @@ public class EnemyController : MonoBehaviour {
 		if (lastAttacker != null) {
 			GameObject hero = GameObject.FindWithTag("Player");
 			PetController pc = lastAttacker.GetComponent<PetController>();
+			GameObject gui = GameObject.FindWithTag("GUI");
 			if (hero != null && (lastAttacker == hero || pc != null)) {
 				hero.GetComponent<PlayerStatus>().status.exp += status.expGive;
-			}
-			if (pc != null && pc.cost > 0) {
-				GameObject gui = GameObject.FindWithTag("GUI");
-				if (gui != null) {
-					GUI_Menu gui_menu = gui.GetComponent<GUI_Menu>();
-					gui_menu.money = System.Math.Max(0, gui_menu.money - pc.cost);
+				// Every hired guard is paid its fee for the kill, whoever struck last.
+				foreach (GameObject pet in GameObject.FindGameObjectsWithTag("Pet")) {
+					PetController guard = pet.GetComponent<PetController>();
+					if (guard != null && guard.cost > 0 && gui != null) {
+						GUI_Menu gui_menu = gui.GetComponent<GUI_Menu>();
+						gui_menu.money = System.Math.Max(0, gui_menu.money - guard.cost);
+					}
 				}
 			}
 		}

@@ -88,6 +88,9 @@ public class GUI_Menu : MonoBehaviour {
 
 	// Ids above this are pages of the library book, not kept in the bag.
 	private const int BOOK_PAGE = 10000;
+	// Quest items are kept in 21 pages of 24 (the save keys SelectSave deletes); the quest book
+	// looks one page ahead, so the list has one blank page more.
+	private const int QUEST_SLOTS = 504;
 
 	[HideInInspector]
 	public List<Bag> bag_item;
@@ -144,7 +147,7 @@ public class GUI_Menu : MonoBehaviour {
 	void Awake () {
 		bag_item = NewSlots(48);
 		souko_item = NewSlots(48);
-		quest_item = NewSlots(504);
+		quest_item = NewSlots(QUEST_SLOTS + 24);
 		slotEquipment_item = new List<SlotEquipment>();
 		for (int i = 0; i < 8; i++) {
 			slotEquipment_item.Add(new SlotEquipment());
@@ -173,7 +176,7 @@ public class GUI_Menu : MonoBehaviour {
 		Item_Data.Item data = Item_Data.instance.Get_Item(item.item_id);
 		int amount = item.item_amount > 0 ? item.item_amount : 1;
 		if (data.questItem) {
-			return PutIn(quest_item, item, data, amount);
+			return PutIn(quest_item.GetRange(0, QUEST_SLOTS), item, data, amount);
 		}
 		return PutIn(bag_item, item, data, amount);
 	}
@@ -189,9 +192,9 @@ public class GUI_Menu : MonoBehaviour {
 		playerStatus.statusCal.hp = System.Math.Min(playerStatus.hpMax, playerStatus.statusCal.hp + item.heal);
 		playerStatus.status.hp = playerStatus.statusCal.hp;
 		slot.item_amount--;
+		// The hotkeys of a used-up stack are unlinked by the HUD (LinkedHotKey), after the caller set its recast.
 		if (slot.item_amount <= 0) {
 			ClearSlot(slot);
-			UnlinkHotKeys(indexInventory);
 		}
 		return true;
 	}
@@ -276,7 +279,7 @@ public class GUI_Menu : MonoBehaviour {
 		for (int i = 0; i < bag_item.Count; i++) {
 			SaveSlot("Bag", "Bag", n + "[" + i + "]", bag_item[i]);
 		}
-		for (int i = 0; i < quest_item.Count; i++) {
+		for (int i = 0; i < QUEST_SLOTS; i++) {
 			SaveSlot("Quest", "Quest", n + "[" + i + "]", quest_item[i]);
 		}
 		for (int i = 0; i < hotKeySlot[0].hotKeyslot.Count; i++) {
@@ -309,7 +312,7 @@ public class GUI_Menu : MonoBehaviour {
 		for (int i = 0; i < bag_item.Count; i++) {
 			LoadSlot("Bag", "Bag", n + "[" + i + "]", bag_item[i]);
 		}
-		for (int i = 0; i < quest_item.Count; i++) {
+		for (int i = 0; i < QUEST_SLOTS; i++) {
 			LoadSlot("Quest", "Quest", n + "[" + i + "]", quest_item[i]);
 		}
 		for (int i = 0; i < hotKeySlot[0].hotKeyslot.Count; i++) {

@@ -229,7 +229,9 @@ public class HeroController : MonoBehaviour {
 			return;
 		}
 		Vector3 goal = toPoint ? destination : target.transform.position;
-		float stop = toPoint ? 0.1f : (useSkill ? skillRange : attackRange);
+		// A skill's range counts in full (TargetAndRun), so the walk on the ground stops shorter by the height.
+		float rise = goal.y - transform.position.y;
+		float stop = toPoint ? 0.1f : (useSkill ? (float)System.Math.Sqrt(System.Math.Max(0f, skillRange * skillRange - rise * rise)) : attackRange);
 		float distance = FlatDistance(goal);
 		if (distance <= stop) {
 			StopMove();

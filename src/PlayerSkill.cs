@@ -91,6 +91,8 @@ public class PlayerSkill : MonoBehaviour {
 	private GameObject hensinModel;
 	private GameObject hensinBody;
 	private int hensinSkillIndex = -1;
+	// The stats that started buffs hold up.
+	private readonly HashSet<AddAttribute> raised = new HashSet<AddAttribute>();
 
 	void Awake () {
 		if (durationBuff == null || durationBuff.Length != 6) durationBuff = new DurationBuff[6];
@@ -123,6 +125,7 @@ public class PlayerSkill : MonoBehaviour {
 		}
 		// The transformation lasts as long as its buff.
 		if (hensinSkillIndex >= 0 && FindBuffSlot(hensinSkillIndex) < 0) HensinOFF();
+		EndBuffEffects();
 
 		if (botBar != null && botBar.showCastBar) {
 			botBar.currentCastTime += Time.deltaTime;
@@ -188,6 +191,30 @@ public class PlayerSkill : MonoBehaviour {
 		}
 	}
 
+	// A stat that buffs raised falls back once no buff slot that raises it is running (a slot
+	// ends when its time runs out, its icon is tapped or the transformation ends).
+	private void EndBuffEffects () {
+		foreach (AddAttribute attr in raised.ToArray()) {
+			if (durationBuff.Any(buff => buff.isCount && buff.skillIndex >= 0 && activeSkillBuff[buff.skillIndex].addAttribute.Contains(attr))) continue;
+			raised.Remove(attr);
+			SetBuffTimer(attr, 0f);
+		}
+	}
+
+	private void SetBuffTimer (AddAttribute attr, float time) {
+		if (attr == AddAttribute.atk) {
+			playerStatus.atkBuffTimer = time;
+		} else if (attr == AddAttribute.def) {
+			playerStatus.defBuffTimer = time;
+		} else if (attr == AddAttribute.spd) {
+			playerStatus.speedBuffTimer = time;
+		} else if (attr == AddAttribute.hit) {
+			playerStatus.hitBuffTimer = time;
+		} else if (attr == AddAttribute.moveSpd) {
+			playerStatus.moveSpeedBuffTimer = time;
+		}
+	}
+
 	private int FindBuffSlot (int skillIndex) {
 		for (int i = 0; i < durationBuff.Length; i++) {
 			if (durationBuff[i].isCount && durationBuff[i].skillIndex == skillIndex) return i;
@@ -241,18 +268,11 @@ public class PlayerSkill : MonoBehaviour {
 		durationBuff[slot].skillIcon = skill.skillIcon;
 
 		foreach (AddAttribute attr in skill.addAttribute) {
-			if (attr == AddAttribute.atk) {
-				playerStatus.atkBuffTimer = skill.duration;
-			} else if (attr == AddAttribute.def) {
-				playerStatus.defBuffTimer = skill.duration;
-			} else if (attr == AddAttribute.spd) {
-				playerStatus.speedBuffTimer = skill.duration;
-			} else if (attr == AddAttribute.hit) {
-				playerStatus.hitBuffTimer = skill.duration;
-			} else if (attr == AddAttribute.moveSpd) {
-				playerStatus.moveSpeedBuffTimer = skill.duration;
-			} else if (attr == AddAttribute.hp) {
+			if (attr == AddAttribute.hp) {
 				playerStatus.statusCal.hp = System.Math.Min(playerStatus.hpMax, playerStatus.statusCal.hp + skill.healHp);
+			} else {
+				SetBuffTimer(attr, skill.duration);
+				raised.Add(attr);
 			}
 		}
 		playerStatus.UpdateAttribute();

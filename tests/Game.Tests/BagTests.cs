@@ -73,6 +73,15 @@ namespace Game.Tests
 			Assert.Equal(100, Hero.GetComponent<PlayerStatus>().statusCal.hp);
 		}
 
+		[Fact]
+		public void TheLastPotionOnAHotkeyEmptiesItAndStillStartsItsRecast()
+		{
+			OpenBag(1001, 1);
+			Run("click BagItem1", "click ItemEquip", "key Escape", "click SItem1", "wait 0.1");
+			Assert.Equal((80, 60f, 0), (Hero.GetComponent<PlayerStatus>().statusCal.hp, Menu.bag_item[0].recastTimer, Menu.hotKeySlot[0].hotKeyslot[0].item_id));
+			Assert.Empty(Engine.errors);
+		}
+
 		// A creature of the Alf faction in front of the hero.
 		static EnemyStatus Creature()
 		{
@@ -104,6 +113,16 @@ namespace Game.Tests
 			Menu.fuction[(int)EnemyStatus.Fuction.Alf] = 0;
 			Run("click SItem2");
 			Assert.Same(creature.gameObject, Hero.GetComponent<HeroController>().target);
+		}
+
+		[Fact]
+		public void AnAttackSkillOutOfRangeWalksUntilTheTargetIsInRangeAbove()
+		{
+			PlayerPrefs.SetInt("HotKey_Item_ID[1][0]", 1001);
+			PlayerPrefs.SetInt("HotKey_Type_Skill[1][0]", (int)GUI_Menu.TypeSkillHover.Attack);
+			OpenBag();
+			Run("key Escape", "tap Deer", "click SItem1", "wait 8", "click SItem1", "wait 1.5");
+			Assert.True(GameObject.Find("Deer").GetComponent<EnemyStatus>().status.hp < 100);
 		}
 
 		[Fact]

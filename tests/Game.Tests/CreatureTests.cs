@@ -102,6 +102,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheBoarsHitsPoisonAndTheBatsBlind()
+		{
+			Start();
+			HeroController hero = Hero.GetComponent<HeroController>();
+			Run("go Boar", "tap Boar");
+			Until(() => hero.poisonTimer > 0, 20);
+			float poison = hero.poisonTimer;
+			Run("click StopDoku");
+			Assert.InRange(hero.poisonTimer, poison - 1.1f, poison - 1);
+			Run("go Bat", "tap Bat");
+			Until(() => hero.blindTimer > 0, 20);
+			Run("wait 0.1");
+			Assert.NotEqual("", Show("Blind"));
+		}
+
+		[Fact]
 		public void MinimapSignsShowRelationAndRole()
 		{
 			PlayerPrefs.SetInt("Fuction[1][2]", 80);

@@ -117,6 +117,32 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheLastQuestPageOpensAndOnlyTheKeptPagesAreSaved()
+		{
+			Start();
+			for (int i = 0; i <= 480; i += 24) { Menu.quest_item[i].item_id = 6001; }
+			Run("click MenuOn", "click QuestS");
+			for (int page = 1; page <= 20; page++) { Run("click QuestR"); }
+			Assert.Equal(("QuestNo1 [iGUIImage] image=item_6001 opacity=1\n", ""), (Show("QuestNo"), Show("QuestR")));
+			Assert.Empty(Engine.errors);
+			Menu.Save(1);
+			Assert.Equal((6001, -2), (PlayerPrefs.GetInt("Quest_Item_ID[1][480]", -2), PlayerPrefs.GetInt("Quest_Item_ID[1][504]", -2)));
+		}
+
+		[Fact]
+		public void TappingABuffsIconEndsItsStats()
+		{
+			Start();
+			PlayerStatus status = Hero.GetComponent<PlayerStatus>();
+			int atk = status.statusCal.atk;
+			Hero.GetComponent<HeroController>().GetCastID(2001);
+			Run("wait 1.5");
+			Assert.True(status.statusCal.atk > atk);
+			Run("click Buff1", "wait 0.1");
+			Assert.Equal((atk, 0f), (status.statusCal.atk, status.atkBuffTimer));
+		}
+
+		[Fact]
 		public void TheWorldMapMarksHereTheWarAndNamesAnAreaInTheLanguage()
 		{
 			PlayerPrefs.SetString("WarScene", "_map_21");

@@ -24,12 +24,6 @@ namespace Game.Tests
 
 		void Hire(int offer) { Run("go BarracksDoor", "tap Barracks", "wait 1", "click YouheiOk" + offer, "click CommentClose"); }
 
-		// Frames until the condition holds, at most that many seconds.
-		void Until(System.Func<bool> done, float seconds)
-		{
-			for (int i = 0; i < seconds * 30 && !done(); i++) { Run("wait 0.03"); }
-		}
-
 		[Fact]
 		public void AGuardHiredAtTheBarracksJoinsTheHeroAndHiringItAgainReplacesIt()
 		{
@@ -150,19 +144,31 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheHealerHealsItsOwnerAndTheHurtPetsByFifteenPercent()
+		public void TheHealerHealsItsOwnerAndTheHurtPetsByFifteenPercentUpToFull()
 		{
-			AtTheBarracks(60);
+			AtTheBarracks(95);
 			Spawn.SpawnPet(3, 100, 0);
 			Spawn.SpawnPet(4, 100, 0);
 			PetController healer = Of<PetController>("PetKaihuku(Clone)");
 			PlayerStatus hurt = Of<PlayerStatus>("PetGaw(Clone)");
 			hurt.statusCal.hp = 40;
 			healer.target = GameObject.Find("GreyWolf");
-			Until(() => Status.statusCal.hp != 60, 10);
-			Assert.Equal(69, Status.statusCal.hp);
+			Until(() => Status.statusCal.hp != 95, 10);
+			Assert.Equal(100, Status.statusCal.hp);
 			Assert.Equal(46, hurt.statusCal.hp);
 			Assert.Equal(healer.gameObject, Of<EnemyController>("GreyWolf").target);
+		}
+
+		[Fact]
+		public void EachGuardIsPaidForEachKillButTheMoneyStopsAtNothing()
+		{
+			PlayerPrefs.SetInt("Money", 5);
+			AtTheBarracks();
+			Hire(2);
+			Of<EnemyStatus>("GreyWolf").status.hp = 1;
+			Run("tap GreyWolf");
+			Until(() => GameObject.Find("GreyWolf") == null, 10);
+			Assert.Equal(0, Menu.money);
 		}
 
 		[Fact]

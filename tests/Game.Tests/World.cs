@@ -39,6 +39,11 @@ namespace Game.Tests
 			foreach (string c in commands) { Commands.Run(c); }
 		}
 
+		/// <summary>Frames until the condition holds, at most that many seconds.</summary>
+		protected void Until(Func<bool> done, float seconds)
+		{
+			for (int i = 0; i < seconds * 30 && !done(); i++) { Run("wait 0.03"); }
+		}
 		protected static string Show(string prefix) { return iGUI.iGUIRoot.Show(prefix); }
 
 		/// <summary>A saved slot 1 of that class, started through the scene change into its map.</summary>
