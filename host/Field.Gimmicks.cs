@@ -100,8 +100,8 @@ namespace Host
 			fog.comment = "霧が晴れた";
 			fog.commentEng = "The fog lifts";
 
-			// A gate that only ghosts pass, with a ghost and a bandit walking through it.
-			Trigger("GhostGate", 10, -30).AddComponent<TuukaFilter>().TuukaName.Add("Ghost");
+			// A gate that only ghosts pass, with a ghost and a bandit walking at it.
+			Trigger("GhostGate", 10, -30, 1).AddComponent<TuukaFilter>().TuukaName.Add("Ghost");
 			Walker(ghost, 6, -30, 14);
 			Walker(bandit, 6, -31, 14);
 
@@ -211,9 +211,11 @@ namespace Host
 		// Scene-wide zones stand away from the spawn points like the rest.
 		static GameObject Zone(string name) { return Place(name, 25, 25); }
 
-		static GameObject Trigger(string name, float x, float z)
+		// With a solid body of that radius, the collider that GetComponent<Collider>() finds, inside it.
+		static GameObject Trigger(string name, float x, float z, float solid = 0)
 		{
 			GameObject g = Place(name, x, z);
+			if (solid > 0) { g.AddComponent<SphereCollider>().radius = solid; }
 			SphereCollider c = g.AddComponent<SphereCollider>();
 			c.isTrigger = true;
 			c.radius = 1.5f;

@@ -60,6 +60,7 @@ public class EnemyController : MonoBehaviour {
 	private EnemyStatus status;
 	private AnimationManagerEnemy ame;
 	private NpcMovePoint movePoint;
+	private CharacterController body;
 	private GameObject lastAttacker;
 	private float attackTimer;
 	private float poisonTick;
@@ -69,6 +70,7 @@ public class EnemyController : MonoBehaviour {
 		status = GetComponent<EnemyStatus>();
 		ame = GetComponent<AnimationManagerEnemy>();
 		movePoint = GetComponent<NpcMovePoint>();
+		body = GetComponent<CharacterController>();
 		defaultHP = status.status.hp;
 	}
 
@@ -114,7 +116,9 @@ public class EnemyController : MonoBehaviour {
 		if (distance > range) {
 			float speed = status.status.movespd > 0f ? status.status.movespd : moveSpeed;
 			float step = System.Math.Min(speed * Time.deltaTime, distance - range);
-			transform.position = transform.position + (goal - transform.position) * (step / distance);
+			Vector3 motion = (goal - transform.position) * (step / distance);
+			if (body != null) body.Move(motion);
+			else transform.position = transform.position + motion;
 			if (ame != null) ame.Move();
 			return;
 		}

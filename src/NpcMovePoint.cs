@@ -16,11 +16,13 @@ public class NpcMovePoint : MonoBehaviour {
 	private EnemyController enemyController;
 	private PetController petController;
 	private AnimationManagerEnemy ame;
+	private CharacterController body;
 
 	void Start () {
 		enemyController = GetComponent<EnemyController>();
 		petController = GetComponent<PetController>();
 		ame = GetComponent<AnimationManagerEnemy>();
+		body = GetComponent<CharacterController>();
 	}
 
 	void Update () {
@@ -36,7 +38,10 @@ public class NpcMovePoint : MonoBehaviour {
 		if (ame != null) ame.Move();
 		if (distance > step) {
 			transform.LookAt(goal);
-			transform.position = transform.position + (goal - transform.position) * (step / distance);
+			// One with a CharacterController stops at a solid collider.
+			Vector3 motion = (goal - transform.position) * (step / distance);
+			if (body != null) body.Move(motion);
+			else transform.position = transform.position + motion;
 			return;
 		}
 

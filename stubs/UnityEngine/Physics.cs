@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine's colliders and physics queries. Every collider is a sphere around its
 // transform (SphereCollider.radius, CharacterController.radius, else 0.5). Each frame, pairs that
 // begin, go on or stop overlapping, where one is a trigger, get OnTriggerEnter/Stay/Exit on both
-// sides. No rigid-body simulation: AddForce displaces, CharacterController.Move stops at y = 0.
+// sides. No rigid-body simulation: AddForce displaces, CharacterController.Move stops at y = 0 and
+// at a solid collider, unless Physics.IgnoreCollision set the pair aside.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,9 +18,11 @@ namespace UnityEngine
 
 		internal bool Live { get { return enabled && !destroyed && gameObject != null && !gameObject.destroyed && gameObject.inScene && gameObject.activeInHierarchy; } }
 
-		internal bool Touches(Collider other)
+		internal bool Touches(Collider other) { return Touches(other, transform.position); }
+
+		internal bool Touches(Collider other, Vector3 at)
 		{
-			return Vector3.Distance(transform.position, other.transform.position) < Radius + other.Radius;
+			return Vector3.Distance(at, other.transform.position) < Radius + other.Radius;
 		}
 	}
 
@@ -44,14 +47,18 @@ namespace UnityEngine
 
 		public bool isGrounded { get; private set; }
 
-		// Displaces, stops at the ground plane y = 0 and reports each solid collider it touches.
+		// Displaces, stops at the ground plane y = 0, stays where it was if it would meet a solid
+		// collider that it did not touch yet (one it overlaps does not hold it) and reports each
+		// solid collider it touches there, all but those that Physics.IgnoreCollision set aside.
 		public CollisionFlags Move(Vector3 motion)
 		{
 			Vector3 p = transform.position + motion;
+			if (p.y < 0) { p.y = 0; }
+			Collider[] touched = Physics.colliders().Where(c => c != this && !c.isTrigger && c.gameObject != gameObject && !Physics.GetIgnoreCollision(this, c) && Touches(c, p)).ToArray();
+			if (touched.Any(c => !Touches(c))) { p = transform.position; }
 			isGrounded = p.y <= 0;
-			if (isGrounded) { p.y = 0; }
 			transform.position = p;
-			foreach (Collider other in Physics.colliders().Where(c => c != this && !c.isTrigger && c.gameObject != gameObject && Touches(c)).ToArray()) {
+			foreach (Collider other in touched) {
 				var hit = new ControllerColliderHit { collider = other };
 				foreach (MonoBehaviour b in gameObject.GetComponents<MonoBehaviour>()) { Engine.Send(b, "OnControllerColliderHit", hit); }
 			}

@@ -223,7 +223,15 @@ namespace Game.Tests
 		public void TheGhostGateLetsGhostsAndDisguisedHeroesThroughOnly()
 		{
 			Play(scene: "_map_2");
-			Run("wait 3");
+			// The ghost walks through to the far side; the bandit stops at the gate.
+			float ghost = 0, bandit = 0;
+			for (int i = 0; i < 30; i++) {
+				Run("wait 0.2");
+				ghost = System.Math.Max(ghost, GameObject.Find("Ghost").transform.position.x);
+				bandit = System.Math.Max(bandit, GameObject.Find("Bandit").transform.position.x);
+			}
+			Assert.True(ghost > 13);
+			Assert.InRange(bandit, 8, 9);
 			Collider gate = Of<Collider>("GhostGate");
 			Assert.True(Physics.GetIgnoreCollision(gate, Of<Collider>("Ghost")));
 			Assert.False(Physics.GetIgnoreCollision(gate, Of<Collider>("Bandit")));
