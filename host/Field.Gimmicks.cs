@@ -42,14 +42,14 @@ namespace Host
 
 			Creatures();
 
-			// Exits to _map_1: over the north wall, and out of the arena.
-			var exit = Trigger("ExitNorth", 10, 20).AddComponent<OutWorld>();
+			// Exits to _map_1: over the north wall, and out of the arena (by the wall, clear of the services).
+			var exit = Trigger("ExitNorth", 10, 40).AddComponent<OutWorld>();
 			exit.SceneName = "_map_1";
 			exit.commpass = OutWorld.CompassState.NorthWall;
-			Trigger("ExitArena", 20, 20).AddComponent<OutArena>().SceneName = "_map_1";
+			Trigger("ExitArena", 20, 40).AddComponent<OutArena>().SceneName = "_map_1";
 
 			// A checkpoint that takes the pass (4001), and a free passage.
-			var gate = Trigger("PassGate", 30, 20).AddComponent<ItemCheckZone>();
+			var gate = Trigger("PassGate", 30, 40).AddComponent<ItemCheckZone>();
 			gate.item = 4001;
 			gate.SceneName = "_map_1";
 			var free = Trigger("FreeGate", -10, 20).AddComponent<ItemCheckZone>();
@@ -90,7 +90,7 @@ namespace Host
 			foreach (string wing in new[] { "WingLeft", "WingRight" }) { Part(wings, wing).AddComponent<HingeScript>(); }
 
 			// A shrine that shows its treasure after 3 s inside, and a fog that lifts after 3 s.
-			var shrine = Trigger("Shrine", 20, -20).AddComponent<TimePop>();
+			var shrine = Trigger("TreasureShrine", 20, -20).AddComponent<TimePop>();
 			shrine.depopTimer = 3;
 			shrine.comment = "祠に宝が現れた";
 			shrine.commentEng = "A treasure appears at the shrine";

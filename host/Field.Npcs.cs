@@ -47,7 +47,7 @@ namespace Host
 				.triggerItems.Add(new DetectArea.Trigger_Items { trigger_Item_ID = -1, drop_Item_ID = 3013 });
 			Area(Npc("Traveller", new Vector3(-30, 1.5f, 10), EnemyController.Kubun.None, EnemyStatus.Fuction.Titano)).DepopMeAndPop = pets[0];
 
-			QuestObject("Shrine", new Vector3(10, 1.5f, -10), 6005, null);
+			QuestObject("Shrine", new Vector3(10, 1.5f, -10), 4007, null);
 			QuestObject("Statue", new Vector3(20, 1.5f, -10), 6004, Creature("StatueAwake", "石像", "Statue"));
 
 			// Wolves hunt in a pair; the cat strolls past the dog, its rival; the boar always charges.

@@ -62,15 +62,15 @@ namespace Game.Tests
 		[Fact]
 		public void QuestObjectsTakeTheirItem()
 		{
-			PlayerPrefs.SetInt("Quest_Item_ID[1][0]", 6005);
+			PlayerPrefs.SetInt("Bag_Item_ID[1][0]", 4007);
 			PlayerPrefs.SetInt("Quest_Item_ID[1][1]", 6004);
 			Start();
 			Assert.NotNull(Sign("Shrine"));
 			Run("go Shrine", "wait 0.2");
-			Assert.Contains("\"Lost the Silver Bell\\n\"", Show("CommentStr"));
+			Assert.Contains("\"Lost the Parcel\\n\"", Show("CommentStr"));
 			Assert.Contains("CommentWin [", Show("CommentWin"));
 			Assert.Null(Sign("Shrine"));
-			Assert.Equal(0, Menu.quest_item[0].item_id);
+			Assert.Equal(0, Menu.bag_item[0].item_id);
 			Assert.Same(GameObject.Find("Shrine"), Hero.GetComponent<HeroController>().target);
 			Run("click CommentClose", "go Statue", "wait 0.2");
 			Assert.Equal(0, Menu.quest_item[1].item_id);

@@ -160,8 +160,8 @@ namespace Game.Tests
 		public void StayingAtTheShrineRevealsItsTreasureAndTheFogLifts()
 		{
 			Play(scene: "_map_2");
-			GameObject treasure = Of<TimePop>("Shrine").render;
-			Run("go Shrine", "wait 2.8");
+			GameObject treasure = Of<TimePop>("TreasureShrine").render;
+			Run("go TreasureShrine", "wait 2.8");
 			Assert.False(treasure.activeSelf);
 			Run("wait 0.4");
 			Assert.True(treasure.activeSelf);
