@@ -1,8 +1,8 @@
 // The field scripts' placed objects: exits, item-gated zones, warps, doors and spawners, the paid
 // spawners, a walk-in door, timed reveals, a pass filter and a chest in _map_2; the scene-wide zones
 // each in a map of their own (_map_3 debuffs, _map_4 home, _map_6 night, _map_7 turning view);
-// the pets' kinds, the damage number, in _map_8 a barracks, a wolf to fight and a crate to break,
-// and in _map_9 the own pets.
+// the horse race in _map_5; the pets' kinds, the damage number, in _map_8 a barracks, a wolf to
+// fight and a crate to break, and in _map_9 the own pets.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -10,7 +10,7 @@ namespace Host
 {
 	public static partial class Field
 	{
-		static GameObject bandit, ghost, wolf, chestEffect;
+		static GameObject bandit, ghost, wolf, bull, chestEffect;
 
 		static void Creatures()
 		{
@@ -19,6 +19,10 @@ namespace Host
 			ghost = Creature("Ghost", "幽霊", "Ghost");
 			wolf = Creature("GreyWolf", "灰色狼", "Grey Wolf");
 			wolf.GetComponent<EnemyStatus>().status.hp = 300;
+			// A fighting bull of the horse race: peaceful, its route off until the race starts.
+			bull = Creature("Mob_Tougyu", "闘牛", "Fighting Bull");
+			bull.GetComponent<EnemyStatus>().fuction = EnemyStatus.Fuction.Titano;
+			bull.AddComponent<NpcMovePoint>().enabled = false;
 			chestEffect = Engine.NewPrefab("ChestEffect");
 		}
 
@@ -38,6 +42,19 @@ namespace Host
 				night.light = 0.1f;
 			}
 			if (scene == "_map_7") { Zone("TurnZone").AddComponent<Kaiten>().ftn = Kaiten.FullTimeN.Yes; }
+			if (scene == "_map_5") {
+				// The horse race: greeting the horse turns the bulls hostile and sends them down their lanes.
+				GameObject horse = Npc("Horse", new Vector3(0, 1.5f, 20), EnemyController.Kubun.None, EnemyStatus.Fuction.Titano);
+				horse.AddComponent<KeibaPosSetting>();
+				horse.GetComponent<EnemyStatus>().commentStr = "ヒヒーン！";
+				horse.GetComponent<EnemyStatus>().commentStrEng = "Neigh! The race is on!";
+				Creatures();
+				for (int lane = 0; lane < 2; lane++) {
+					float z = -32 - 3 * lane;
+					var runner = (GameObject)Object.Instantiate(bull, new Vector3(-10, 0, z), Quaternion.identity);
+					runner.GetComponent<NpcMovePoint>().movePoints = new[] { new Vector3(30, 0, z) };
+				}
+			}
 			if (scene != "_map_2") { return; }
 
 			Creatures();

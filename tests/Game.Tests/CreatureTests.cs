@@ -79,6 +79,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void GreetingTheHorseSendsTheBullsRacingHostile()
+		{
+			Start(scene: "_map_5");
+			GameObject[] bulls = GameObject.FindGameObjectsWithTag("Enemy").Where(g => g.name == "Mob_Tougyu(Clone)").ToArray();
+			Assert.Equal(2, bulls.Length);
+			Assert.All(bulls, b => Assert.Equal(-10f, b.transform.position.x));
+			Meet("Horse");
+			Assert.True(GameObject.Find("Horse").GetComponent<KeibaPosSetting>().Kaketa);
+			Run("click CommentClose", "wait 3");
+			Assert.All(bulls, b => Assert.Equal(EnemyStatus.Fuction.Enemy, b.GetComponent<EnemyStatus>().fuction));
+			Assert.All(bulls, b => Assert.True(b.transform.position.x > -2));
+		}
+
+		[Fact]
 		public void CreaturesHuntFightAndJoinIn()
 		{
 			Start();
