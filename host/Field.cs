@@ -70,7 +70,7 @@ namespace Host
 			// Random.Range(0, Length - 1) never picks a list's last entry: it repeats the one before.
 			setting.randomEventTarget = new[] { "_map_20", "_map_48", "_map_49" };
 			setting.randomWarBoss = new[] { "_map_war_boss1", "_map_war_boss2", "_map_war_boss2" };
-			setting.randomWarTarget = new[] { "_map_21", "_map_50", "_map_50" };
+			setting.randomWarTarget = new[] { "_map_21", "_map_22", "_map_22" };
 			setting.randomEventZone = new[] {
 				new GameSetting.RandomEventZone { zoneName = "_map_event_day", eventTime = GameSetting.EventTime.Day },
 				new GameSetting.RandomEventZone { zoneName = "_map_event_night", eventTime = GameSetting.EventTime.Night },

@@ -27,7 +27,7 @@ public class GameSetting : MonoBehaviour {
 	public string[] randomEventTarget = new string[0];
 	// Boss scenes added to a war.
 	public string[] randomWarBoss = new string[0];
-	// Scenes a war can break out in.
+	// Scenes a war can break out in: areas with a world-map tile, where the war is marked.
 	public string[] randomWarTarget = new string[0];
 	public RandomEventZone[] randomEventZone = new RandomEventZone[0];
 
