@@ -1,8 +1,8 @@
 // The field scripts' placed objects: exits, item-gated zones, warps, doors and spawners, the paid
 // spawners, a walk-in door, timed reveals, a pass filter and a chest in _map_2; the scene-wide zones
 // each in a map of their own (_map_3 debuffs, _map_4 home, _map_6 night, _map_7 turning view);
-// the pets' kinds, the damage number, in _map_8 a barracks, a wolf to fight and a crate to break,
-// and in _map_9 the own pets.
+// the horse race in _map_5; the pets' kinds, the damage number, in _map_8 a barracks, a wolf to
+// fight and a crate to break, and in _map_9 the own pets.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -10,7 +10,7 @@ namespace Host
 {
 	public static partial class Field
 	{
-		static GameObject bandit, ghost, wolf, chestEffect;
+		static GameObject bandit, ghost, wolf, bull, chestEffect;
 
 		static void Creatures()
 		{
@@ -19,6 +19,10 @@ namespace Host
 			ghost = Creature("Ghost", "幽霊", "Ghost");
 			wolf = Creature("GreyWolf", "灰色狼", "Grey Wolf");
 			wolf.GetComponent<EnemyStatus>().status.hp = 300;
+			// A fighting bull of the horse race: peaceful, its route off until the race starts.
+			bull = Creature("Mob_Tougyu", "闘牛", "Fighting Bull");
+			bull.GetComponent<EnemyStatus>().fuction = EnemyStatus.Fuction.Titano;
+			bull.AddComponent<NpcMovePoint>().enabled = false;
 			chestEffect = Engine.NewPrefab("ChestEffect");
 		}
 
@@ -38,18 +42,31 @@ namespace Host
 				night.light = 0.1f;
 			}
 			if (scene == "_map_7") { Zone("TurnZone").AddComponent<Kaiten>().ftn = Kaiten.FullTimeN.Yes; }
+			if (scene == "_map_5") {
+				// The horse race: greeting the horse turns the bulls hostile and sends them down their lanes.
+				GameObject horse = Npc("Horse", new Vector3(0, 1.5f, 20), EnemyController.Kubun.None, EnemyStatus.Fuction.Titano);
+				horse.AddComponent<KeibaPosSetting>();
+				horse.GetComponent<EnemyStatus>().commentStr = "ヒヒーン！";
+				horse.GetComponent<EnemyStatus>().commentStrEng = "Neigh! The race is on!";
+				Creatures();
+				for (int lane = 0; lane < 2; lane++) {
+					float z = -32 - 3 * lane;
+					var runner = (GameObject)Object.Instantiate(bull, new Vector3(-10, 0, z), Quaternion.identity);
+					runner.GetComponent<NpcMovePoint>().movePoints = new[] { new Vector3(30, 0, z) };
+				}
+			}
 			if (scene != "_map_2") { return; }
 
 			Creatures();
 
-			// Exits to _map_1: over the north wall, and out of the arena.
-			var exit = Trigger("ExitNorth", 10, 20).AddComponent<OutWorld>();
+			// Exits to _map_1: over the north wall, and out of the arena (by the wall, clear of the services).
+			var exit = Trigger("ExitNorth", 10, 40).AddComponent<OutWorld>();
 			exit.SceneName = "_map_1";
 			exit.commpass = OutWorld.CompassState.NorthWall;
-			Trigger("ExitArena", 20, 20).AddComponent<OutArena>().SceneName = "_map_1";
+			Trigger("ExitArena", 20, 40).AddComponent<OutArena>().SceneName = "_map_1";
 
 			// A checkpoint that takes the pass (4001), and a free passage.
-			var gate = Trigger("PassGate", 30, 20).AddComponent<ItemCheckZone>();
+			var gate = Trigger("PassGate", 30, 40).AddComponent<ItemCheckZone>();
 			gate.item = 4001;
 			gate.SceneName = "_map_1";
 			var free = Trigger("FreeGate", -10, 20).AddComponent<ItemCheckZone>();
@@ -90,7 +107,7 @@ namespace Host
 			foreach (string wing in new[] { "WingLeft", "WingRight" }) { Part(wings, wing).AddComponent<HingeScript>(); }
 
 			// A shrine that shows its treasure after 3 s inside, and a fog that lifts after 3 s.
-			var shrine = Trigger("Shrine", 20, -20).AddComponent<TimePop>();
+			var shrine = Trigger("TreasureShrine", 20, -20).AddComponent<TimePop>();
 			shrine.depopTimer = 3;
 			shrine.comment = "祠に宝が現れた";
 			shrine.commentEng = "A treasure appears at the shrine";
@@ -100,8 +117,8 @@ namespace Host
 			fog.comment = "霧が晴れた";
 			fog.commentEng = "The fog lifts";
 
-			// A gate that only ghosts pass, with a ghost and a bandit walking through it.
-			Trigger("GhostGate", 10, -30).AddComponent<TuukaFilter>().TuukaName.Add("Ghost");
+			// A gate that only ghosts pass, with a ghost and a bandit walking at it.
+			Trigger("GhostGate", 10, -30, 1).AddComponent<TuukaFilter>().TuukaName.Add("Ghost");
 			Walker(ghost, 6, -30, 14);
 			Walker(bandit, 6, -31, 14);
 
@@ -211,9 +228,11 @@ namespace Host
 		// Scene-wide zones stand away from the spawn points like the rest.
 		static GameObject Zone(string name) { return Place(name, 25, 25); }
 
-		static GameObject Trigger(string name, float x, float z)
+		// With a solid body of that radius, the collider that GetComponent<Collider>() finds, inside it.
+		static GameObject Trigger(string name, float x, float z, float solid = 0)
 		{
 			GameObject g = Place(name, x, z);
+			if (solid > 0) { g.AddComponent<SphereCollider>().radius = solid; }
 			SphereCollider c = g.AddComponent<SphereCollider>();
 			c.isTrigger = true;
 			c.radius = 1.5f;
