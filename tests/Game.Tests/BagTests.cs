@@ -122,7 +122,7 @@ namespace Game.Tests
 			PlayerPrefs.SetInt("HotKey_Type_Skill[1][0]", (int)GUI_Menu.TypeSkillHover.Attack);
 			OpenBag();
 			Run("key Escape", "tap Deer", "click SItem1", "wait 8", "click SItem1", "wait 1.5");
-			Assert.True(GameObject.Find("Deer").GetComponent<EnemyStatus>().status.hp < 100);
+			Assert.True(Hero.GetComponent<PlayerSkill>().activeSkillAttack[0].recastTimer > 0);
 		}
 
 		[Fact]

@@ -122,6 +122,9 @@ namespace Game.Tests
 			HeroController hero = Hero.GetComponent<HeroController>();
 			Run("go Boar", "tap Boar");
 			Until(() => hero.poisonTimer > 0, 20);
+			// The boar goes, so that no new hit sets the poison again.
+			Object.Destroy(GameObject.Find("Boar"));
+			Run("wait 0.1");
 			float poison = hero.poisonTimer;
 			Run("click StopDoku");
 			Assert.InRange(hero.poisonTimer, poison - 1.1f, poison - 1);
