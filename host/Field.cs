@@ -21,10 +21,6 @@ namespace Host
 		// Scenes that only add to a field: the war area, its boss areas and the random event zones.
 		static readonly string[] addOns = { "_map_war", "_map_war_boss1", "_map_war_boss2", "_map_event_day", "_map_event_night", "_map_event_any" };
 
-		// The HUD's windows that its code opens without an Enable or Disable handler.
-		static readonly string[] hiddenWindows = { "DeadWin", "CommentWin", "PrisonWin", "LockpickWin", "BindWin", "Setting", "Blind",
-			"BagAlert", "SoukoAlert", "EquipmentAlert", "SkillAlert", "ShopAlert", "ShopItemAlert", "QuestMapAll" };
-
 		static GameObject itemObject;
 		static List<Item_Data.Item> items;
 		static GameObject[] heroes, pets, accessories;
@@ -80,10 +76,6 @@ namespace Host
 			gui.SetActive(true);
 
 			GameObject hud = Scenes.Screen<iGUICode_BreemVillage>();
-			// Layout data: the windows that the HUD's code opens start hidden.
-			foreach (iGUIElement e in hud.GetComponentsInChildren<iGUIElement>()) {
-				if (System.Array.IndexOf(hiddenWindows, e.name) >= 0) { e.enabled = false; }
-			}
 			HudLayout(hud);
 			var code = hud.GetComponent<iGUICode_BreemVillage>();
 			code.TexDay = new Texture2D(1, 1) { name = "TexDay" };

@@ -1,5 +1,6 @@
 // The scenes of the game, built in code in place of Unity's scene files: each holds the objects
 // its scripts look up, with their tags and inspector values.
+using System.Linq;
 using iGUI;
 using UnityEngine;
 
@@ -40,6 +41,25 @@ namespace Host
 			return root;
 		}
 
+		/// <summary>
+		/// A screen's layout data, as the iGUI editor saves it: the elements that start hidden, and
+		/// each window with the elements it holds (the window's name first; a name ending in * stands
+		/// for all names that begin so; a later window takes an element from an earlier one).
+		/// </summary>
+		public static void Layout(GameObject screen, string[] hidden, params string[][] windows)
+		{
+			iGUIElement[] all = screen.GetComponentsInChildren<iGUIElement>();
+			foreach (string[] window in windows) {
+				iGUIElement holder = all.First(e => e.name == window[0]);
+				foreach (iGUIElement e in all) {
+					if (e != holder && window.Skip(1).Any(n => n.EndsWith("*") ? e.name.StartsWith(n.TrimEnd('*')) : e.name == n)) { e.container = holder; }
+				}
+			}
+			foreach (iGUIElement e in all) {
+				if (hidden.Contains(e.name)) { e.enabled = false; }
+			}
+		}
+
 		// The splash screen.
 		public static void Start()
 		{
@@ -59,7 +79,9 @@ namespace Host
 		{
 			Inspector.Pictures(new GameObject("PlayerPics").AddComponent<PlayerPics>());
 			Finish();
-			Screen<iGUICode_SelectSave>();
+			// The slots' labels show once their slot is found saved; the delete question holds its buttons.
+			Layout(Screen<iGUICode_SelectSave>(), new[] { "Label1", "Label2", "Label3", "Label4", "Label5", "Label6" },
+				new[] { "AskDel", "LabelAsk", "OKButton", "NGButton" });
 		}
 
 		/// <summary>The class codes in class order (pSelect), as the screens name them.</summary>
@@ -82,7 +104,8 @@ namespace Host
 			}
 			preview.SetActive(true);
 			Finish();
-			Screen<iGUICode_CharacterCreation>();
+			// The lock shows only once a class change finds the class locked.
+			Layout(Screen<iGUICode_CharacterCreation>(), new[] { "LockClass" });
 		}
 
 		// The prologue: its pages' pictures, the music and the button sound.

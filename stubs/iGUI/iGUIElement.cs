@@ -1,7 +1,9 @@
 // Stand-in for the iGUI asset's elements. Every element is a component on its own child object of
 // the screen's root object; it keeps its label, style, image, colour, opacity, rotation, position
-// and value. setEnabled fires the screen's NAME_Enable / NAME_Disable handlers on a change only,
-// and a click reaches NAME_Click / NAME_ClickDown / NAME_ClickUp only while the element is enabled.
+// and value. setEnabled fires the screen's NAME_Enable / NAME_Disable handlers on a change only.
+// An element may sit in a container (a window, panel or alert element): it is shown only while it
+// and every container around it are enabled, and a click reaches NAME_Click / NAME_ClickDown /
+// NAME_ClickUp only while it is shown.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -18,6 +20,8 @@ namespace iGUI
 		public Color color = Color.white;
 		public float opacity = 1;
 		public float rotation;
+		/// <summary>The window, panel or alert element the element sits in; null for the root's own.</summary>
+		[NonSerialized] public iGUIElement container;
 
 		[NonSerialized] internal readonly List<(string kind, MonoBehaviour code, MethodInfo method)> handlers = new List<(string, MonoBehaviour, MethodInfo)>();
 
@@ -51,10 +55,13 @@ namespace iGUI
 		public void setHeight(float height) { positionAndSize = new Rect(positionAndSize.x, positionAndSize.y, positionAndSize.width, height); }
 		public void setRotation(float rotation) { this.rotation = rotation; }
 
-		/// <summary>A touch on the element: Click, ClickDown or ClickUp. Refused (false) while it is not enabled.</summary>
+		/// <summary>Enabled and active, in containers that are all shown.</summary>
+		public bool shown { get { return enabled && gameObject.activeInHierarchy && (container == null || container.shown); } }
+
+		/// <summary>A touch on the element: Click, ClickDown or ClickUp. Refused (false) while it is not shown.</summary>
 		public bool click(string kind)
 		{
-			if (!enabled || !gameObject.activeInHierarchy) { return false; }
+			if (!shown) { return false; }
 			Fire(kind);
 			return true;
 		}
@@ -103,7 +110,7 @@ namespace iGUI
 			Place();
 			beforeDrawItems();
 			foreach (iGUIElement item in items.ToArray()) {
-				if (item && item.enabled && item.gameObject.activeInHierarchy) { item.draw(); }
+				if (item && item.shown) { item.draw(); }
 			}
 			afterDrawItems();
 		}

@@ -4,6 +4,7 @@
 // handler NAME_Click / NAME_ClickDown / NAME_ClickUp / NAME_Enable / NAME_Disable with one
 // element parameter is bound to the element NAME (made of the parameter's type when no field
 // holds it). Elements with an Enable or Disable handler (windows that code opens) start disabled.
+// Which element sits in which window is the host's layout data (element.container).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -67,12 +68,12 @@ namespace iGUI
 			return Engine.AllObjects().Select(g => g.GetComponent<iGUIRoot>()).Where(r => r != null).SelectMany(r => r.items).Where(e => e).ToArray();
 		}
 
-		/// <summary>The text dump: one line for each enabled element whose name begins with the prefix.</summary>
+		/// <summary>The text dump: one line for each shown element whose name begins with the prefix.</summary>
 		public static string Show(string prefix)
 		{
 			var b = new StringBuilder();
 			foreach (iGUIElement e in Elements()) {
-				if (!e.enabled || !e.gameObject.activeInHierarchy || !e.name.StartsWith(prefix ?? "", StringComparison.Ordinal)) { continue; }
+				if (!e.shown || !e.name.StartsWith(prefix ?? "", StringComparison.Ordinal)) { continue; }
 				b.Append(e.name).Append(" [").Append(e.GetType().Name).Append(']');
 				if (!string.IsNullOrEmpty(e.label.text)) { b.Append(" \"").Append(e.label.text.Replace("\n", "\\n")).Append('"'); }
 				if (e is iGUIImage image && image.image != null) { b.Append(" image=").Append(image.image.name); }

@@ -51,7 +51,7 @@ namespace Game.Tests
 		{
 			Start(0, (1001, 3), (2006, 1));
 			Meet("SoukoNpc");
-			Run("click SoukoItem1", "click SoukoTo", "click SoukoTo", "click SoukoItem2", "click SoukoTo");
+			Run("click SoukoItem1", "click SoukoTo", "click SoukoItem1", "click SoukoTo", "click SoukoItem2", "click SoukoTo");
 			Assert.Contains("Souko1 [iGUIImage] image=item_1001", Show("Souko1"));
 			Assert.Contains("\"2\"", Show("SoukoAmount1"));
 			Run("click Souko2", "click BagTo");
@@ -88,7 +88,9 @@ namespace Game.Tests
 			Run("click BindNg");
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Equal("", PlayerPrefs.GetString("BindScene[1]"));
-			Run("wait 4", "click BindOk");
+			Run("wait 4");
+			Meet("BindNpc");
+			Run("click BindOk");
 			Assert.Equal("_map_5", PlayerPrefs.GetString("BindScene[1]"));
 			Assert.Equal("Bind", PlayerPrefs.GetString("Basyo[1]"));
 		}

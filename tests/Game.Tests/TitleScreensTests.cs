@@ -41,6 +41,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void OkDeletesOnlyWhileTheQuestionIsShown()
+		{
+			Slot(2, 9, false, 3, "DeathKnight", "_map_47");
+			Open("SelectSave");
+			Run("click DelButton2", "click NGButton", "click OKButton");
+			Assert.Equal("True", PlayerPrefs.GetString("Enable Load[2]"));
+			Run("click DelButton2", "click OKButton");
+			Assert.Equal("none", PlayerPrefs.GetString("Enable Load[2]", "none"));
+		}
+
+		[Fact]
 		public void JapaneseLabelsSayLevelInJapanese()
 		{
 			PlayerPrefs.SetInt("Lang", 1);
