@@ -41,6 +41,7 @@ namespace Host
 			new[] { "HakobiWin", "Hakobi*" },
 			new[] { "AskWin", "Ask*" },
 			new[] { "DeadWin", "Dead*" },
+			new[] { "MobGage", "MobHp", "MobNameLabel", "MobZokusei*" },
 			new[] { "Blind", "BlindNo*" },
 		};
 

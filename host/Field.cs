@@ -2,7 +2,6 @@
 // the prefabs that GameSetting hands out (heroes, pets, accessories, effects, the item object), and
 // the scenes that war, boss and event areas add on top of a field.
 using System.Collections.Generic;
-using iGUI;
 using UnityEngine;
 
 namespace Host
