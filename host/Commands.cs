@@ -65,8 +65,8 @@ namespace Host
 		{
 			var found = iGUIRoot.Elements().Where(e => e.name == name).ToArray();
 			if (found.Length == 0) { Engine.Log("no element " + name); return; }
-			iGUIElement e = found.FirstOrDefault(x => x.enabled && x.gameObject.activeInHierarchy) ?? found[0];
-			if (!e.click(kind)) { Engine.Log("refused: " + name + " is not enabled"); }
+			iGUIElement e = found.FirstOrDefault(x => x.shown) ?? found[0];
+			if (!e.click(kind)) { Engine.Log("refused: " + name + " is not shown"); }
 			Engine.Step();
 		}
 
