@@ -240,14 +240,14 @@ public class EnemyController : MonoBehaviour {
 		if (lastAttacker != null) {
 			GameObject hero = GameObject.FindWithTag("Player");
 			PetController pc = lastAttacker.GetComponent<PetController>();
-			GameObject gui = GameObject.FindWithTag("GUI");
 			if (hero != null && (lastAttacker == hero || pc != null)) {
 				hero.GetComponent<PlayerStatus>().status.exp += status.expGive;
 				// Every hired guard is paid its fee for the kill, whoever struck last.
+				GameObject gui = GameObject.FindWithTag("GUI");
+				GUI_Menu gui_menu = gui != null ? gui.GetComponent<GUI_Menu>() : null;
 				foreach (GameObject pet in GameObject.FindGameObjectsWithTag("Pet")) {
 					PetController guard = pet.GetComponent<PetController>();
-					if (guard != null && guard.cost > 0 && gui != null) {
-						GUI_Menu gui_menu = gui.GetComponent<GUI_Menu>();
+					if (guard != null && guard.cost > 0 && gui_menu != null) {
 						gui_menu.money = System.Math.Max(0, gui_menu.money - guard.cost);
 					}
 				}
