@@ -117,10 +117,11 @@ namespace Host
 			fog.comment = "霧が晴れた";
 			fog.commentEng = "The fog lifts";
 
-			// A gate that only ghosts pass, with a ghost and a bandit walking at it.
+			// A gate that only ghosts pass, with a ghost and a bandit walking at it: the bandit's lane
+			// runs into the gate's body head on, so that it cannot slide round it.
 			Trigger("GhostGate", 10, -30, 1).AddComponent<TuukaFilter>().TuukaName.Add("Ghost");
-			Walker(ghost, 6, -30, 14);
-			Walker(bandit, 6, -31, 14);
+			Walker(ghost, 6, -29, 14);
+			Walker(bandit, 6, -30, 14);
 
 			// A chest on a ledge: it heals, speeds the hero up and takes the old key (6002).
 			GameObject chest = Place("Chest", 30, -30);
@@ -177,8 +178,10 @@ namespace Host
 		static partial void PlacePets(string scene)
 		{
 			// A pen where the own pets keep company with whoever comes (quest companions: they stay here).
+			// It lies south of the spawn, away from the wolves: pets that meet the hero stop in a ring
+			// round it, and a ring across its way is one that no sliding body gets round.
 			for (int i = 4; scene == "_map_9" && i < pets.Length; i++) {
-				var pet = (GameObject)Object.Instantiate(pets[i], new Vector3(5 * i - 30, 0, 15), Quaternion.identity);
+				var pet = (GameObject)Object.Instantiate(pets[i], new Vector3(5 * i - 30, 0, -15), Quaternion.identity);
 				pet.name = pets[i].name;
 				pet.GetComponent<PetController>().QuestFlag = true;
 			}

@@ -2,7 +2,7 @@
 // transform (SphereCollider.radius, CharacterController.radius, else 0.5). Each frame, pairs that
 // begin, go on or stop overlapping, where one is a trigger, get OnTriggerEnter/Stay/Exit on both
 // sides. No rigid-body simulation: AddForce displaces, CharacterController.Move stops at y = 0 and
-// at a solid collider, unless Physics.IgnoreCollision set the pair aside.
+// slides along a solid collider, unless Physics.IgnoreCollision set the pair aside.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,15 +47,25 @@ namespace UnityEngine
 
 		public bool isGrounded { get; private set; }
 
-		// Displaces, stops at the ground plane y = 0, stays where it was if it would meet a solid
-		// collider that it did not touch yet (one it overlaps does not hold it) and reports each
-		// solid collider it touches there, all but those that Physics.IgnoreCollision set aside.
+		// Displaces and stops at the ground plane y = 0. A solid collider that it did not touch yet
+		// (one it overlaps does not hold it) holds it only toward that collider's centre: the part of
+		// the motion along the surface is kept, and if that still meets one it stays where it was.
+		// Reports each solid collider it touches there, all but those Physics.IgnoreCollision set aside.
 		public CollisionFlags Move(Vector3 motion)
 		{
-			Vector3 p = transform.position + motion;
-			if (p.y < 0) { p.y = 0; }
-			Collider[] touched = Physics.colliders().Where(c => c != this && !c.isTrigger && c.gameObject != gameObject && !Physics.GetIgnoreCollision(this, c) && Touches(c, p)).ToArray();
-			if (touched.Any(c => !Touches(c))) { p = transform.position; }
+			Vector3 from = transform.position;
+			Vector3 p = OnGround(from + motion);
+			Collider[] met = Solid(p).Where(c => !Touches(c)).ToArray();
+			if (met.Length > 0) {
+				foreach (Collider c in met) {
+					Vector3 toward = c.transform.position - from;
+					float along = (motion.x * toward.x + motion.y * toward.y + motion.z * toward.z) / (toward.magnitude * toward.magnitude);
+					if (along > 0) { motion = motion - toward * along; }
+				}
+				p = OnGround(from + motion);
+				if (Solid(p).Any(c => !Touches(c))) { p = from; }
+			}
+			Collider[] touched = Solid(p);
 			isGrounded = p.y <= 0;
 			transform.position = p;
 			foreach (Collider other in touched) {
@@ -63,6 +73,18 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in gameObject.GetComponents<MonoBehaviour>()) { Engine.Send(b, "OnControllerColliderHit", hit); }
 			}
 			return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
+		}
+
+		static Vector3 OnGround(Vector3 p)
+		{
+			if (p.y < 0) { p.y = 0; }
+			return p;
+		}
+
+		// The solid colliders that a body at this place would touch.
+		Collider[] Solid(Vector3 at)
+		{
+			return Physics.colliders().Where(c => c != this && !c.isTrigger && c.gameObject != gameObject && !Physics.GetIgnoreCollision(this, c) && Touches(c, at)).ToArray();
 		}
 	}
 

@@ -172,6 +172,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheHeroWalksRoundAPetStandingJustOffItsWayToTheFoe()
+		{
+			Play(scene: "_map_8");
+			Spawn.SpawnPet(4, 100, 0);
+			PetController pet = Of<PetController>("PetGaw(Clone)");
+			pet.followDistance = 100;
+			Vector3 half = (Hero.transform.position + GameObject.Find("GreyWolf").transform.position) * 0.5f;
+			pet.transform.position = new Vector3(half.x, 0, half.z + 0.3f);
+			Run("tap GreyWolf");
+			HeroController walk = Hero.GetComponent<HeroController>();
+			Until(() => walk.flgAttacking, 15);
+			Assert.True(walk.flgAttacking);
+		}
+
+		[Fact]
 		public void APetBreaksTheCrateTheHeroTargets()
 		{
 			Play(scene: "_map_8");
