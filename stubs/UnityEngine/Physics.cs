@@ -55,7 +55,8 @@ namespace UnityEngine
 		{
 			Vector3 from = transform.position;
 			Vector3 p = OnGround(from + motion);
-			Collider[] met = Solid(p).Where(c => !Touches(c)).ToArray();
+			Collider[] touched = Solid(p);
+			Collider[] met = touched.Where(c => !Touches(c)).ToArray();
 			if (met.Length > 0) {
 				foreach (Collider c in met) {
 					Vector3 toward = c.transform.position - from;
@@ -63,9 +64,12 @@ namespace UnityEngine
 					if (along > 0) { motion = motion - toward * along; }
 				}
 				p = OnGround(from + motion);
-				if (Solid(p).Any(c => !Touches(c))) { p = from; }
+				touched = Solid(p);
+				if (touched.Any(c => !Touches(c))) {
+					p = from;
+					touched = Solid(p);
+				}
 			}
-			Collider[] touched = Solid(p);
 			isGrounded = p.y <= 0;
 			transform.position = p;
 			foreach (Collider other in touched) {
