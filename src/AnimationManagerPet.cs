@@ -272,10 +272,9 @@ public class AnimationManagerPet : MonoBehaviour {
 					}
 				}else{
 					// With no enemy component on the pet's target, the hit goes to the hero's
-					// current target as a chest instead. This throws if that object has no chest
-					// controller; the catch below then clears the latch.
-					TakarabakoController trkbkTA = heroController.target.GetComponent<TakarabakoController>();
-					trkbkTA.GetDamage(transform.gameObject, playerStatus.statusCal.atk * normalAttack[petController.typeAttack].multipleDamage, playerStatus.statusCal.hit, normalAttack[petController.typeAttack].flichValue, normalAttack[petController.typeAttack].attackFX, normalAttack[petController.typeAttack].soundFX);
+					// current target as a chest instead, if the hero still targets a chest.
+					TakarabakoController trkbkTA = heroController.target != null ? heroController.target.GetComponent<TakarabakoController>() : null;
+					if(trkbkTA != null) trkbkTA.GetDamage(transform.gameObject, playerStatus.statusCal.atk * normalAttack[petController.typeAttack].multipleDamage, playerStatus.statusCal.hit, normalAttack[petController.typeAttack].flichValue, normalAttack[petController.typeAttack].attackFX, normalAttack[petController.typeAttack].soundFX);
 				}
 				checkAttack = true;
 			}
@@ -393,8 +392,8 @@ public class AnimationManagerPet : MonoBehaviour {
 						                              PlayerSkill.AddKouka.None,0.0f,PlayerSkill.AddKouka.None,0.0f);
 					}
 				}else{
-					TakarabakoController trkbkCA = heroController.target.GetComponent<TakarabakoController>();
-					trkbkCA.GetDamage(transform.gameObject, playerStatus.statusCal.atk * criticalAttack[petController.typeAttack].multipleDamage, 10000.0f, criticalAttack[petController.typeAttack].flichValue, criticalAttack[petController.typeAttack].attackFX, criticalAttack[petController.typeAttack].soundFX);
+					TakarabakoController trkbkCA = heroController.target != null ? heroController.target.GetComponent<TakarabakoController>() : null;
+					if(trkbkCA != null) trkbkCA.GetDamage(transform.gameObject, playerStatus.statusCal.atk * criticalAttack[petController.typeAttack].multipleDamage, 10000.0f, criticalAttack[petController.typeAttack].flichValue, criticalAttack[petController.typeAttack].attackFX, criticalAttack[petController.typeAttack].soundFX);
 				}
 				checkAttack = true;
 			}
@@ -430,7 +429,8 @@ public class AnimationManagerPet : MonoBehaviour {
 
 	public void Cast(){ // cast skill
 		checkAttack = false;
-		// Unlike the other states, this has no null check on the clip and no rabbit forwarding.
+		// Unlike the other states, this has no rabbit forwarding.
+		if(cast.animation == null) return;
 		GetComponent<Animation>().CrossFade(cast.animation.name);
 		GetComponent<Animation>()[cast.animation.name].speed = cast.speedAnimation;
 	}

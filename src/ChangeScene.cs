@@ -171,7 +171,7 @@ public class ChangeScene : MonoBehaviour {
 		//戦争エリア内での特別ボスエリア
 		if(Random.Range(1, 10) == 1) {
 			// Random.Range(1, 10) gives 1 to 9, so a boss area is added 1 time in 9.
-			Application.LoadLevelAdditive(GameSetting.Instance.randomWarBoss[Random.Range(0, (GameSetting.Instance.randomWarBoss.Length-1))]);
+			Application.LoadLevelAdditive(GameSetting.Instance.randomWarBoss[Random.Range(0, GameSetting.Instance.randomWarBoss.Length)]);
 		}
 	}
 	
@@ -179,7 +179,7 @@ public class ChangeScene : MonoBehaviour {
 	void StartRandomEvent () {
 		
 		//ランダム
-		int intRandom = Random.Range(0, (GameSetting.Instance.randomEventZone.Length-1));
+		int intRandom = Random.Range(0, GameSetting.Instance.randomEventZone.Length);
 		// The zone loads only if its eventTime is 0, or if it matches day or night, with
 		// lightPower 0.4 as the boundary. Otherwise nothing loads and there is no retry.
 		bool boolEvent = false;
@@ -210,7 +210,7 @@ public class ChangeScene : MonoBehaviour {
 	
 	void StartHelperEvent() {
 		GameObject objOmake;
-		objOmake = (GameObject)Instantiate (helpers[Random.Range(0, (helpers.Length-1))], RandomPostion(), Quaternion.identity);
+		objOmake = (GameObject)Instantiate (helpers[Random.Range(0, helpers.Length)], RandomPostion(), Quaternion.identity);
 	}
 	
 	

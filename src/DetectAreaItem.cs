@@ -145,6 +145,7 @@ public class DetectAreaItem : MonoBehaviour {
 						DepObject.SetActive(true);
 					
 					Destroy( transform.root.gameObject );
+					return;
 					
 				}
 				

@@ -83,6 +83,7 @@ public class ItemCheckDoor : MonoBehaviour
 				{
 					gui_menu.quest_item[i].item_id = 0;
 					gui_menu.quest_item[i].item_amount = 0;
+					gui_menu.quest_item[i].addItemEffect = GUI_Menu.AddItemEffect.None;
 					gui_menu.quest_item[i].equipmentType = Item_Data.Equipment_Type.Null;
 				}
 				else
@@ -119,6 +120,7 @@ public class ItemCheckDoor : MonoBehaviour
 				{
 					gui_menu.bag_item[i].item_id = 0;
 					gui_menu.bag_item[i].item_amount = 0;
+					gui_menu.bag_item[i].addItemEffect = GUI_Menu.AddItemEffect.None;
 					gui_menu.bag_item[i].equipmentType = Item_Data.Equipment_Type.Null;
 				}
 				else

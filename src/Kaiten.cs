@@ -34,6 +34,7 @@ public class Kaiten : MonoBehaviour
 	{
 		if (iGUI == null) {
 			iGUI = GameObject.FindWithTag ("iGUI");
+			if (iGUI == null) return;
 			iGUIScript = iGUI.GetComponent<iGUICode_BreemVillage> ();
 		}
 	}
@@ -46,6 +47,7 @@ public class Kaiten : MonoBehaviour
 		// Looked up again each frame while the tagged object is still absent.
 		if (iGUI == null) {
 			iGUI = GameObject.FindWithTag ("iGUI");
+			if (iGUI == null) return;
 			iGUIScript = iGUI.GetComponent<iGUICode_BreemVillage> ();
 		}
 

@@ -78,7 +78,7 @@ public class MinimapSignSetup : MonoBehaviour
 				}
 				// Rules are checked in order and the first match wins. An enemy targeting the hero
 				// or a pet is always Bad here, whatever its favour.
-				bool targetsFriend = this.ec.target != null && (this.ec.target.tag == "Player" || this.ec.target.tag == "Pet");
+				bool targetsFriend = this.ec != null && this.ec.target != null && (this.ec.target.tag == "Player" || this.ec.target.tag == "Pet");
 				// Favour is looked up by the enemy's fuction value, so gui_menu.fuction needs an
 				// entry for every EnemyStatus.Fuction value. Example without a zombie: favour 70
 				// gives Good, 55 gives Natural, 40 falls through to the later checks.
@@ -103,7 +103,7 @@ public class MinimapSignSetup : MonoBehaviour
 				{
 					this.signType = MinimapSignSetup.MinimapSignType.Good;
 				}
-				else if (this.ec.nature == default(EnemyController.EnemyNature) || this.ec.nature == EnemyController.EnemyNature.NoAggro)
+				else if (this.ec == null || this.ec.nature == default(EnemyController.EnemyNature) || this.ec.nature == EnemyController.EnemyNature.NoAggro)
 				{
 					this.signType = MinimapSignSetup.MinimapSignType.NotAttack;
 				}

@@ -124,9 +124,9 @@ public class SpawnPointHero : MonoBehaviour
                     string strOutHousePos;
                     strOutHousePos = PlayerPrefs.GetString("OutHousePos[" + intIndexRootNo + "]", "0,0,0");
                     string[] arrOutHousePos = strOutHousePos.Split(","[0]);
-                    float intX = float.Parse(arrOutHousePos[0]);
-                    float intY = float.Parse(arrOutHousePos[1]);
-                    float intZ = float.Parse(arrOutHousePos[2]);
+                    float intX = float.Parse(arrOutHousePos[0], System.Globalization.CultureInfo.InvariantCulture);
+                    float intY = float.Parse(arrOutHousePos[1], System.Globalization.CultureInfo.InvariantCulture);
+                    float intZ = float.Parse(arrOutHousePos[2], System.Globalization.CultureInfo.InvariantCulture);
                     objPlayer.transform.position = new Vector3(intX, intY, intZ);
                 }
 
@@ -186,7 +186,7 @@ public class SpawnPointHero : MonoBehaviour
         
         if (mainGUI == null)
         {
-            LoadData();
+            Invoke("LoadData", 0.01f);
             return;
         }
 

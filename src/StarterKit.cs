@@ -115,12 +115,11 @@ public class StarterKit : MonoBehaviour {
 			}
 		}
 		else if(doFlag == 10) {
-			// There is no break, so each bag slot holding the item adds one. Two stacks of it
-			// advance two steps in one frame.
 			for (int i = 0; i < 48; i++) {
 				const int HAKOBI = 4007;
 				if(gui_menu.bag_item[i].item_id == HAKOBI && gui_menu.bag_item[i].item_id > 999) {
 					doFlag++;
+					break;
 				}
 			}
 		}
@@ -129,6 +128,7 @@ public class StarterKit : MonoBehaviour {
 				const int MAKIMONO = 5001;
 				if(gui_menu.bag_item[i].item_id == MAKIMONO && gui_menu.bag_item[i].item_id > 999) {
 					doFlag++;
+					break;
 				}
 			}
 		}
@@ -137,6 +137,7 @@ public class StarterKit : MonoBehaviour {
 				const int KAI = 1001;
 				if(gui_menu.bag_item[i].item_id == KAI && gui_menu.bag_item[i].item_id > 999) {
 					doFlag++;
+					break;
 				}
 			}
 		}

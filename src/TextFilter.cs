@@ -29,12 +29,12 @@ public class TextFilter : MonoBehaviour {
 		GUI.color = ioutColor;
 		GUI.Label (rect, text, style);
 		
-		style = backStyle;
+		style.normal.textColor = backStyle.normal.textColor;
 	}
 
 	//影つき
 	public static void DrawShadow(Rect rect, GUIContent content, GUIStyle style, Color txtColor, Color shadowColor, Vector2 direction){
-		GUIStyle backupStyle = style;
+		GUIStyle backupStyle = new GUIStyle(style);
 
 		// 影の描画
 		style.normal.textColor = shadowColor;
@@ -49,6 +49,6 @@ public class TextFilter : MonoBehaviour {
 		GUI.Label (rect, content, style);
 		
 		// スタイルを復元
-		style = backupStyle;
+		style.normal.textColor = backupStyle.normal.textColor;
 	}
 }

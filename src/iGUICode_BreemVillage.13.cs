@@ -27,9 +27,9 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
         // reappear inside the ground. It is stored as "x,y,z" text under the same root index as
         // the scene name.
         PlayerPrefs.SetString("OutHousePos[" + intIndexRootNo + "]", 
-			(rootObject.transform.position.x + "," +  
-			(rootObject.transform.position.y + 1) + "," + 
-			rootObject.transform.position.z));
+			(rootObject.transform.position.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," +  
+			(rootObject.transform.position.y + 1).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + 
+			rootObject.transform.position.z.ToString(System.Globalization.CultureInfo.InvariantCulture)));
 			
         // This flag is saved as the string "False", not as a bool, so any reader must compare the
         // text.

@@ -72,10 +72,12 @@ namespace Game.Tests
 			Assert.Null(Sign("Shrine"));
 			Assert.Equal(0, Menu.bag_item[0].item_id);
 			Assert.Same(GameObject.Find("Shrine"), Hero.GetComponent<HeroController>().target);
+			// A hero with a second collider wakes one statue, not one a collider.
+			Hero.AddComponent<SphereCollider>();
 			Run("click CommentClose", "go Statue", "wait 0.2");
 			Assert.Equal(0, Menu.quest_item[1].item_id);
 			Assert.Null(GameObject.Find("Statue"));
-			Assert.NotNull(GameObject.Find("StatueAwake(Clone)"));
+			Assert.Single(Engine.AllObjects(), g => g.name == "StatueAwake(Clone)");
 		}
 
 		[Fact]

@@ -66,6 +66,13 @@ namespace Game.Tests
 			// In the war the war clock stops.
 			Run("key Escape", "wait 15");
 			Assert.Equal(100, PlayerPrefs.GetInt("WarTime"));
+			// Either boss area may be added, the last of the list too.
+			var change = GameObject.Find("ChangeScene").GetComponent<global::ChangeScene>();
+			for (int i = 0; i < 600 && GameObject.Find("_map_war_boss2") == null; i++) {
+				change.Invoke("StartWarEvent", 0);
+				Engine.Step();
+			}
+			Assert.NotNull(GameObject.Find("_map_war_boss2"));
 		}
 
 		[Fact]
@@ -86,6 +93,16 @@ namespace Game.Tests
 			change.Invoke("StartHelperEvent", 0);
 			Run("wait 0.1");
 			Assert.NotNull(GameObject.Find("Helper(Clone)"));
+			// Any zone or helper of the lists may turn up, the last ones too.
+			GameSetting.Instance.randomEventZone = new[] { night, new GameSetting.RandomEventZone { zoneName = "_map_event_any" } };
+			change.helpers = new[] { change.helpers[0], Engine.NewPrefab("Helper2") };
+			for (int i = 0; i < 60 && (GameObject.Find("_map_event_any") == null || GameObject.Find("Helper2(Clone)") == null); i++) {
+				change.Invoke("StartRandomEvent", 0);
+				change.Invoke("StartHelperEvent", 0);
+				Engine.Step();
+			}
+			Assert.NotNull(GameObject.Find("_map_event_any"));
+			Assert.NotNull(GameObject.Find("Helper2(Clone)"));
 		}
 
 		[Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +36,28 @@ namespace Game.Tests
 			Assert.Equal(new Vector3(0, 0, 40), Hero.transform.position);
 			Assert.Equal(Hero.transform.position, GameObject.FindWithTag("Pet").transform.position);
 			Assert.True(Vector3.Distance(Hero.transform.position, GameObject.FindWithTag("PetAcs").transform.position) < 0.5f);
+		}
+
+		[Fact]
+		public void TheHousesDoorIsSavedAndFoundAgainInALanguageWithADecimalComma()
+		{
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try {
+				PlayerPrefs.SetString("OutHouseFlg[1]", "True");
+				PlayerPrefs.SetString("OutHousePos[1]", "12.5,0,-3");
+				Play(scene: "_map_2");
+				Run("go ExitNorth", "wait 3.5");
+				Assert.Equal(new Vector3(12.5f, 0, -3), Hero.transform.position);
+				Menu.quest_item[2].item_id = 6001;
+				Menu.quest_item[2].item_amount = 1;
+				GameObject.FindWithTag("iGUI").GetComponent<iGUICode_BreemVillage>().AskLockpick(2, "_map_30");
+				Menu.askLockpickDisp = true;
+				Run("wait 0.1", "click LockpickOk", "wait 4");
+				Assert.Equal("12.5,1,-3", PlayerPrefs.GetString("OutHousePos[1]"));
+			} finally {
+				CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

@@ -186,18 +186,35 @@ namespace Game.Tests
 			Assert.True(walk.flgAttacking);
 		}
 
-		[Fact]
-		public void APetBreaksTheCrateTheHeroTargets()
+		// An own pet in _map_8 that has hit the crate the hero targets.
+		TakarabakoStatus APetHitsTheCrate()
 		{
 			Play(scene: "_map_8");
 			Spawn.SpawnPet(4, 100, 0);
 			TakarabakoStatus crate = Of<TakarabakoStatus>("Crate");
 			Run("tap Crate");
 			Until(() => crate.status.hp < 20, 10);
+			return crate;
+		}
+
+		[Fact]
+		public void APetBreaksTheCrateTheHeroTargets()
+		{
+			TakarabakoStatus crate = APetHitsTheCrate();
 			Assert.InRange(crate.status.hp, 0, 11);
 			Run("wait 6");
 			Assert.Null(GameObject.Find("Crate"));
 			Assert.Equal(1001, Of<Item_Obj>("Item(Clone)").item_id);
+		}
+
+		[Fact]
+		public void APetAtTheCrateStillEndsItsSwingsWhenTheHeroTurnsToAFoe()
+		{
+			APetHitsTheCrate();
+			Run("tap GreyWolf", "wait 2");
+			PetController pet = Of<PetController>("PetGaw(Clone)");
+			Until(() => pet.ctrlAnimState == PetController.ControlAnimationState.WaitAttack, 3);
+			Assert.Equal(PetController.ControlAnimationState.WaitAttack, pet.ctrlAnimState);
 		}
 
 		[Fact]
