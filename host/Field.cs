@@ -64,8 +64,7 @@ namespace Host
 			setting.damageText = damageText;
 			setting.randomEventTarget = new[] { "_map_20", "_map_48", "_map_49" };
 			setting.randomWarBoss = new[] { "_map_war_boss1", "_map_war_boss2" };
-			// The war target is picked by Random.Range(0, Length - 1), which never gives the last entry: it repeats the one before.
-			setting.randomWarTarget = new[] { "_map_21", "_map_22", "_map_22" };
+			setting.randomWarTarget = new[] { "_map_21", "_map_22" };
 			setting.randomEventZone = new[] {
 				new GameSetting.RandomEventZone { zoneName = "_map_event_day", eventTime = GameSetting.EventTime.Day },
 				new GameSetting.RandomEventZone { zoneName = "_map_event_night", eventTime = GameSetting.EventTime.Night },

@@ -463,8 +463,8 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 
 		
 		item_Obj.GetComponent<Rigidbody>().AddForce(
-			new Vector3(Random.Range(-1,1) * 1.5f * 1, 3,
-			 	Random.Range(-1,1) * 1.5f * 1), ForceMode.Impulse);
+			new Vector3(Random.Range(-1,2) * 1.5f * 1, 3,
+			 	Random.Range(-1,2) * 1.5f * 1), ForceMode.Impulse);
         	
 		Item_Obj cObj = item_Obj.GetComponent<Item_Obj>();
         cObj.item_id = gui_menu.quest_item[gui_menu.indexInventory].item_id;

@@ -517,7 +517,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 	        // Picks the war location at random from GameSetting's randomWarTarget list and stores
 	        // it under WarScene for other scenes to read. The list must not be empty.
 	        PlayerPrefs.SetString("WarScene", GameSetting.Instance.randomWarTarget[
-            UnityEngine.Random.Range(0, GameSetting.Instance.randomWarTarget.Length - 1)]);
+            UnityEngine.Random.Range(0, GameSetting.Instance.randomWarTarget.Length)]);
 
             // lang 1 selects the Japanese text. Any other value shows the English text.
             if (heroController.lang == 1)

@@ -540,7 +540,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour {
 				}else if(MapAllArea.enabled){
 					MapAllArea.setEnabled(false);
 				}else if(Bag.enabled||Skill.enabled||Shop.enabled||Setting.enabled||BindWin.enabled||YouheiWin.enabled||HakobiWin.enabled
-					||CommentWin.enabled||Souko.enabled||Book.enabled||Quest.enabled){
+					||CommentWin.enabled||Souko.enabled||Book.enabled||Quest.enabled||PrisonWin.enabled||LockpickWin.enabled){
 					Bag.setEnabled(false);
 					Skill.setEnabled(false);
 					Book.setEnabled(false);
@@ -621,6 +621,9 @@ public partial class iGUICode_BreemVillage : MonoBehaviour {
 					}else if(gui_menu.hotKeySlot[0].hotKeyslot[i].typeSkill == GUI_Menu.TypeSkillHover.Buff){
 						Gtimer = playerSkill.activeSkillBuff[playerSkill.FindSkillIndex(gui_menu.hotKeySlot[0].hotKeyslot[i].item_id)].recastTimer;
 						Gtime = playerSkill.activeSkillBuff[playerSkill.FindSkillIndex(gui_menu.hotKeySlot[0].hotKeyslot[i].item_id)].recastTime;
+					}else{
+						// A passive skill has no recast, so its icon is never dimmed.
+						Gtimer = -1f;
 					}
 				}else{
 					Gtimer = gui_menu.bag_item[gui_menu.hotKeySlot[0].hotKeyslot[i].linkIndex].recastTimer;

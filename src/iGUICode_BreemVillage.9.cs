@@ -273,6 +273,10 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 						
 						if (petController != null && aniController != null)
 						{
+							if (aniController.rabbit != null)
+							{
+								GameObject.Destroy(aniController.rabbit);
+							}
 							aniController.rabbit = (GameObject)Instantiate(GameSetting.Instance.vampolosObject, petObjs[i].transform.position, Quaternion.identity);
 							aniController.rabbit.transform.FindChild("Minimap Sign").gameObject.SetActive(false);
 							aniController.rabbit.transform.FindChild("DetectArea").gameObject.SetActive(false);

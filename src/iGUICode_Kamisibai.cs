@@ -112,10 +112,12 @@ public class iGUICode_Kamisibai : MonoBehaviour
 			}
 
 			intTime += Time.deltaTime;
-			// After 1.5 s the music starts and page 1 begins, and the white overlay is disabled.
+			// After 1.5 s the music starts and page 1 begins with its timer at 0, and the white
+			// overlay is disabled.
 			if (intTime > 1.5f) {
 				titlePattern = 1;
 				alpha = 0;
+				intTime = 0;
 				
 				White.setEnabled (false);
 				
@@ -205,6 +207,11 @@ public class iGUICode_Kamisibai : MonoBehaviour
     public void BackG_Click(iGUIImage caller)
     {
 		AudioSource.PlayClipAtPoint(buttonSound, transform.position, volume/5f);
+		// A tap during the opening fade ends it: Update then starts the music and page 1.
+		if (titlePattern == 0) {
+			intTime = 1.5f;
+			return;
+		}
 		
 		intTime = 0;
 		titlePattern++;

@@ -29,12 +29,13 @@ public class iGUICode_Start : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Nothing is scheduled when there is no expansion path, so the title scene never loads from
-	/// here. The main OBB is fetched only when its path is null.
+	/// The title scene loads even when there is no expansion path. The main OBB is fetched only
+	/// when its path is null.
 	/// </summary>
 	void Start () {
 		string path = GooglePlayDownloader.GetExpansionFilePath ();
 		if (path == null) {
+			Invoke("LoadStart", 4f);
 		} else {
 			string mainPath = GooglePlayDownloader.GetMainOBBPath (path);
 			string patchPath = GooglePlayDownloader.GetPatchOBBPath (path);

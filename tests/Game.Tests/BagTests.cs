@@ -177,6 +177,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheCloakWornAgainLeavesThePetOneAnimatedDisguise()
+		{
+			Play(scene: "_map_66");
+			GameObject.FindWithTag("SpawnHero").GetComponent<SpawnPointHero>().SpawnPet(4, 100, 0);
+			Menu.Pickup_Item(new Item_Obj { item_id = 3114, item_amount = 1 });
+			Run("click MenuOn", "wait 0.5", "click BagS", "click BagItem1", "click ItemUse", "wait 0.1");
+			Use(1);
+			AnimationManagerPet pet = GameObject.Find("PetGaw(Clone)").GetComponent<AnimationManagerPet>();
+			Assert.Equal(2, Engine.AllObjects().Count(g => g.name == "Vampolos(Clone)"));
+			Assert.Same(pet.rabbit.GetComponent<AnimationManagerEnemy>(), pet.ame);
+		}
+
+		[Fact]
 		public void AFullBagKeepsThePieceOnAndATwoHandedOneTakesTheSwordSlot()
 		{
 			OpenBag(2015, 1);

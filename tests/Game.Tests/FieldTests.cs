@@ -73,6 +73,13 @@ namespace Game.Tests
 				Engine.Step();
 			}
 			Assert.NotNull(GameObject.Find("_map_war_boss2"));
+			// When the war clock is full, any war target may be drawn, the last too.
+			var hud = GameObject.FindWithTag("iGUI").GetComponent<iGUICode_BreemVillage>();
+			for (int i = 0; i < 60 && PlayerPrefs.GetString("WarScene") != "_map_22"; i++) {
+				PlayerPrefs.SetInt("WarTime", 1200);
+				hud.SaveWar();
+			}
+			Assert.Equal("_map_22", PlayerPrefs.GetString("WarScene"));
 		}
 
 		[Fact]

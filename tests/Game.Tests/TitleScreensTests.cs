@@ -146,6 +146,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ATapDuringTheOpeningFadeEndsItAndTheMusicStarts()
+		{
+			Open("Kamisibai");
+			Run("wait 0.5", "click BackG", "wait 0.1");
+			Assert.Equal("", Show("White"));
+			Assert.True(GameObject.Find("BGM").GetComponent<AudioSource>().isPlaying);
+			Assert.Contains("Elran,Vioc,Asgard", Show("CommentStr"));
+		}
+
+		[Fact]
 		public void LoadingTipShowsAndTheImageSteps()
 		{
 			PlayerPrefs.SetInt("Lang", 1);
