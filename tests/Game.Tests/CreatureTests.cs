@@ -26,8 +26,7 @@ namespace Game.Tests
 		[Fact]
 		public void NpcsGreetTradeAndGive()
 		{
-			PlayerPrefs.SetInt("Quest_Item_ID[1][0]", 6003);
-			PlayerPrefs.SetInt("Quest_Item_Amount[1][0]", 1);
+			Hold("Quest", 0, 6003);
 			Start();
 			Meet("Villager");
 			Assert.Contains("\"Gave the Letter\\nYou got the Charm\\n\"", Show("CommentStr"));

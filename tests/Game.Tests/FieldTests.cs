@@ -27,8 +27,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheSlotIsSavedAndComesBackAtItsSpawnPoint()
 		{
-			PlayerPrefs.SetInt("Bag_Item_ID[1][0]", 1001);
-			PlayerPrefs.SetInt("Bag_Item_Amount[1][0]", 3);
+			Hold("Bag", 0, 1001, 3);
 			PlayerPrefs.SetInt("Money", 700);
 			PlayerPrefs.SetInt("WarTime", 100);
 			PlayerPrefs.SetInt("SkillResetTime[1]", 60);

@@ -7,12 +7,6 @@ namespace Game.Tests
 	// The field scripts of _map_2 (and the scene-wide zones of _map_3, 4, 6, 7), reached by moving the hero.
 	public class GimmickTests : World
 	{
-		static void Hold(string list, int slot, int id, int amount = 1)
-		{
-			PlayerPrefs.SetInt(list + "_Item_ID[1][" + slot + "]", id);
-			PlayerPrefs.SetInt(list + "_Item_Amount[1][" + slot + "]", amount);
-		}
-
 		static T Of<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 
 		static PlayerStatus Status { get { return Hero.GetComponent<PlayerStatus>(); } }

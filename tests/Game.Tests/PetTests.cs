@@ -74,10 +74,8 @@ namespace Game.Tests
 		[Fact]
 		public void AWhistleCallsItsAccessoryAndAnotherWhistleReplacesIt()
 		{
-			PlayerPrefs.SetInt("Bag_Item_ID[1][0]", 3015);
-			PlayerPrefs.SetInt("Bag_Item_Amount[1][0]", 1);
-			PlayerPrefs.SetInt("Bag_Item_ID[1][1]", 3016);
-			PlayerPrefs.SetInt("Bag_Item_Amount[1][1]", 1);
+			Hold("Bag", 0, 3015);
+			Hold("Bag", 1, 3016);
 			Play();
 			Run("click MenuOn", "wait 0.5", "click BagS", "click BagItem1", "click ItemUse");
 			GameObject first = GameObject.FindWithTag("PetAcs");

@@ -60,6 +60,13 @@ namespace Game.Tests
 			Run("wait 3");
 		}
 
+		/// <summary>Saves an item in slot 1's bag or quest list ("Bag" or "Quest"), before Play.</summary>
+		protected static void Hold(string list, int slot, int id, int amount = 1)
+		{
+			PlayerPrefs.SetInt(list + "_Item_ID[1][" + slot + "]", id);
+			PlayerPrefs.SetInt(list + "_Item_Amount[1][" + slot + "]", amount);
+		}
+
 		protected static GameObject Hero { get { return GameObject.FindWithTag("Player"); } }
 
 		protected static GUI_Menu Menu { get { return GameObject.FindWithTag("GUI").GetComponent<GUI_Menu>(); } }
