@@ -235,10 +235,10 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 			camera.transform.eulerAngles.y);
 
 		GameObject light = GameObject.Find("Directional light");
-		Light lightRenderer = light.GetComponent<Light>();
+		Light directionalLight = light.GetComponent<Light>();
 		
 		PlayerPrefs.SetFloat("DirectionalLight[" + indexRootNo + "]",
-			lightRenderer.intensity);
+			directionalLight.intensity);
 
         PlayerPrefs.SetInt("timerWorldFlg[" + indexRootNo + "]", playerStatus.TimerWorldFlg ? 1 : 0);
 
@@ -466,13 +466,13 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
 			new Vector3(Random.Range(-1,2) * 1.5f * 1, 3,
 			 	Random.Range(-1,2) * 1.5f * 1), ForceMode.Impulse);
         	
-		Item_Obj cObj = item_Obj.GetComponent<Item_Obj>();
-        cObj.item_id = gui_menu.quest_item[gui_menu.indexInventory].item_id;
-        cObj.SetItem();
+		Item_Obj droppedItem = item_Obj.GetComponent<Item_Obj>();
+        droppedItem.item_id = gui_menu.quest_item[gui_menu.indexInventory].item_id;
+        droppedItem.SetItem();
 
         Light item_Light = item_Obj.GetComponent<Light>();
 		item_Light.color = item_Obj_Pref.GetComponent<Item_Obj>()
-			.getColor(cObj.item_id);
+			.getColor(droppedItem.item_id);
 
 		// Items with a plain white color get a dim light of 0.4, and colored items get 2.5.
 		if (item_Light.color == Color.white)

@@ -251,18 +251,18 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
     {
         //レシピリストから、表示インデックスと一致する 
         //レシピデータを探し、説明文を表示
-        Item_Data.Item iti = Item_Data.instance.Get_Item(10001 + intIndex);
+        Item_Data.Item item = Item_Data.instance.Get_Item(10001 + intIndex);
         // A book with no item data leaves the comment label as it was.
-        if (iti != null)
+        if (item != null)
         {
             // lang 1 picks the Japanese name and text; any other value picks English.
             if (heroController.lang == 1)
             {
-                BookComment.label.text = iti.item_Name + "\n" + iti.description;
+                BookComment.label.text = item.item_Name + "\n" + item.description;
             }
             else
             {
-                BookComment.label.text = iti.item_NameEng + "\n" + iti.descriptionEng;
+                BookComment.label.text = item.item_NameEng + "\n" + item.descriptionEng;
             }
         }
     }
@@ -375,7 +375,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
         gui_menu.indexInventory = intSel;
 
         //クエストアイテムのデータを見つける
-        Item_Data.Item iti = Item_Data.instance.Get_Item(gui_menu.quest_item[intSel].item_id);
+        Item_Data.Item item = Item_Data.instance.Get_Item(gui_menu.quest_item[intSel].item_id);
 
         //クエスト選択枠を移動
         QuestSelect.setEnabled(true);
@@ -386,15 +386,15 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
         //クエスト説明文説明文を表示
         if (heroController.lang == 1)
         {
-            QuestComment.label.text = iti.item_Name + "\n" + iti.description;
+            QuestComment.label.text = item.item_Name + "\n" + item.description;
         }
         else
         {
-            QuestComment.label.text = iti.item_NameEng + "\n" + iti.descriptionEng;
+            QuestComment.label.text = item.item_NameEng + "\n" + item.descriptionEng;
         }
 
         //このアイテムが出現してくるマップ名登録がある場合
-        if (iti.QuestItemBasyo != "")
+        if (item.QuestItemBasyo != "")
         {
             //地図全体表示ボタン有効
             QuestMapAll.setEnabled(true);
@@ -520,7 +520,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
         QuestSelect.setPosition(caller.positionAndSize.position);
 
         //クエストアイテムのデータを見つける
-        Item_Data.Item iti = Item_Data.instance.Get_Item(gui_menu.quest_item[intSel].item_id);
+        Item_Data.Item item = Item_Data.instance.Get_Item(gui_menu.quest_item[intSel].item_id);
 
 
         //移動元スロットのアイテムを移動先に移動する
@@ -775,9 +775,9 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
     }
 
     //装備品表示用数値設定処理
-    string GetEffectPlus(GUI_Menu.AddItemEffect bagItem)
+    string GetEffectPlus(GUI_Menu.AddItemEffect itemEffect)
     {
-        if (bagItem != GUI_Menu.AddItemEffect.None)
+        if (itemEffect != GUI_Menu.AddItemEffect.None)
         {
             if (heroController.lang == 1)
             {
@@ -795,117 +795,117 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
     }
 
     //装備品効果説明用
-    string GetEffectName(GUI_Menu.AddItemEffect bagItem)
+    string GetEffectName(GUI_Menu.AddItemEffect itemEffect)
     {
-        if (bagItem != GUI_Menu.AddItemEffect.None)
+        if (itemEffect != GUI_Menu.AddItemEffect.None)
         {
             if (heroController.lang == 1)
             {
-                if (bagItem == GUI_Menu.AddItemEffect.ATK)
+                if (itemEffect == GUI_Menu.AddItemEffect.ATK)
                 {
                     return "ATK効果発動";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.SPD)
+                else if (itemEffect == GUI_Menu.AddItemEffect.SPD)
                 {
                     return "SPD効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.HIT)
+                else if (itemEffect == GUI_Menu.AddItemEffect.HIT)
                 {
                     return "HIT効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.DEF)
+                else if (itemEffect == GUI_Menu.AddItemEffect.DEF)
                 {
                     return "DEF効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Fire)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Fire)
                 {
                     return "炎効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Wind)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Wind)
                 {
                     return "風効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Water)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Water)
                 {
                     return "水効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Thunder)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Thunder)
                 {
                     return "雷効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Stun)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Stun)
                 {
                     // The Stun effect is shown with the word for suffocation in Japanese.
                     return "窒息効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Poison)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Poison)
                 {
                     return "毒効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Snare)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Snare)
                 {
                     return "足止め効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Heal)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Heal)
                 {
                     return "回復効果付き";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Blood)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Blood)
                 {
                     return "出血効果付き";
                 }
             }
             else
             {
-                if (bagItem == GUI_Menu.AddItemEffect.ATK)
+                if (itemEffect == GUI_Menu.AddItemEffect.ATK)
                 {
                     return "Add ATK Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.SPD)
+                else if (itemEffect == GUI_Menu.AddItemEffect.SPD)
                 {
                     return "Add SPD Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.HIT)
+                else if (itemEffect == GUI_Menu.AddItemEffect.HIT)
                 {
                     return "Add HIT Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.DEF)
+                else if (itemEffect == GUI_Menu.AddItemEffect.DEF)
                 {
                     return "Add DEF Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Fire)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Fire)
                 {
                     return "Add Fire Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Wind)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Wind)
                 {
                     return "Add Wind Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Water)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Water)
                 {
                     return "Add Water Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Thunder)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Thunder)
                 {
                     return "Add Thunder Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Stun)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Stun)
                 {
                     return "Add Stun Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Poison)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Poison)
                 {
                     return "Add Poison Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Snare)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Snare)
                 {
                     return "Add Snare Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Heal)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Heal)
                 {
                     return "Add Heal Effect";
                 }
-                else if (bagItem == GUI_Menu.AddItemEffect.Blood)
+                else if (itemEffect == GUI_Menu.AddItemEffect.Blood)
                 {
                     return "Add Blood Effect";
                 }

@@ -219,20 +219,20 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
             Item_Obj item_obj = itemObj.GetComponent<Item_Obj>();
             item_obj.item_id = itemCombine.item_ID;
             item_obj.SetItem();
-            Light light1 = itemObj.GetComponent<Light>();
+            Light item_Light = itemObj.GetComponent<Light>();
             // The color comes from the prefab's Item_Obj component, using the new item's id.
-            light1.color = item_Obj_Pref.GetComponent<Item_Obj>().getColor(item_obj.item_id);
+            item_Light.color = item_Obj_Pref.GetComponent<Item_Obj>().getColor(item_obj.item_id);
             // A white light gets intensity 0.4 and any other color gets 2.5.
-            if (light1.color == Color.white)
+            if (item_Light.color == Color.white)
             {
-                light1.intensity = 0.4f;
+                item_Light.intensity = 0.4f;
             }
             else
             {
-                light1.intensity = 2.5f;
+                item_Light.intensity = 2.5f;
             }
 
-            light1.enabled = true;
+            item_Light.enabled = true;
 
             Time.timeScale = 0;
         }

@@ -256,10 +256,10 @@ public partial class iGUICode_BreemVillage : MonoBehaviour {
 				
 				// Get_Item returning null means the slot shows as blank. The amount label appears
 				// only for stacks above 1.
-				Item_Data.Item items = Item_Data.instance.Get_Item(gui_menu.bag_item [i].item_id);
+				Item_Data.Item item = Item_Data.instance.Get_Item(gui_menu.bag_item [i].item_id);
 				
-				if (items != null) {
-					SItem.image = items.item_Img;
+				if (item != null) {
+					SItem.image = item.item_Img;
 					SItem.setEnabled (true);
 					BItem.setEnabled (false);
 					SItemAmount.setEnabled (false);
@@ -283,10 +283,10 @@ public partial class iGUICode_BreemVillage : MonoBehaviour {
 				else if (i == 4) {SItem = EquipItem5;}
 				else if (i == 5) {SItem = EquipItem6;}
 				
-				Item_Data.Item items = Item_Data.instance.Get_Item (gui_menu.slotEquipment_item [i].item_id);
+				Item_Data.Item item = Item_Data.instance.Get_Item (gui_menu.slotEquipment_item [i].item_id);
 				
-				if (items != null) {
-					SItem.image = items.item_Img;
+				if (item != null) {
+					SItem.image = item.item_Img;
 					SItem.setEnabled (true);
 				} else {
 					SItem.setEnabled (false);

@@ -739,35 +739,35 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
         // items hide the equip button.
         if (item.potion || item.equipment_Type != Item_Data.Equipment_Type.Null)
         {
-            bool intC = false;
+            bool blnSameType = false;
             // The six equipment slots are searched for one of the same type. If several match, the
             // last one found sets the labels.
             for (int i = 0; i < 6; i++)
             {
-                Item_Data.Item EquipitemBkup = Item_Data.instance.Get_Item(gui_menu.slotEquipment_item[i].item_id);
+                Item_Data.Item itemEqu = Item_Data.instance.Get_Item(gui_menu.slotEquipment_item[i].item_id);
 
-                if (EquipitemBkup != null)
+                if (itemEqu != null)
                 {
                     // Each label shows picked minus worn. For example, an atk of 12 against a worn
                     // 8 shows "+4" in red.
-                    if (item.equipment_Type == EquipitemBkup.equipment_Type)
+                    if (item.equipment_Type == itemEqu.equipment_Type)
                     {
                         // 装備品選択画面の攻撃力や防御力を変化させる
-                        addPlusDisp(SummaryAttackSa, item.atk - EquipitemBkup.atk);
-                        addPlusDisp(SummaryDefendSa, item.def - EquipitemBkup.def);
-                        addPlusDisp(SummarySpeedSa, item.spd - EquipitemBkup.spd);
-                        addPlusDisp(SummaryHitSa, item.hit - EquipitemBkup.hit);
+                        addPlusDisp(SummaryAttackSa, item.atk - itemEqu.atk);
+                        addPlusDisp(SummaryDefendSa, item.def - itemEqu.def);
+                        addPlusDisp(SummarySpeedSa, item.spd - itemEqu.spd);
+                        addPlusDisp(SummaryHitSa, item.hit - itemEqu.hit);
 
-                        addPlusDisp(MoveSpeedSa, item.moveSpd - EquipitemBkup.moveSpd);
-                        addPlusDisp(CriticalSa, item.criPercent - EquipitemBkup.criPercent);
+                        addPlusDisp(MoveSpeedSa, item.moveSpd - itemEqu.moveSpd);
+                        addPlusDisp(CriticalSa, item.criPercent - itemEqu.criPercent);
 
-                        intC = true;
+                        blnSameType = true;
                     }
                 }
             }
 
             // With nothing of the same type worn, the item's own values are shown as the gain.
-            if (intC == false)
+            if (blnSameType == false)
             {
                 addPlusDisp(SummaryAttackSa, item.atk);
                 addPlusDisp(SummaryDefendSa, item.def);
@@ -1149,20 +1149,20 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
     /// This float overload is used for fields such as moveSpd and criPercent, where C# picks it by
     /// the argument's type. It keeps the same colour and sign rules as the int version.
     /// </summary>
-    void addPlusDisp(iGUILabel lab, float intNum)
+    void addPlusDisp(iGUILabel lab, float num)
     {
-        if (intNum > 0)
+        if (num > 0)
         {
-            lab.label.text = "+" + intNum;
+            lab.label.text = "+" + num;
             lab.color = Color.red;
         }
-        else if (intNum == 0)
+        else if (num == 0)
         {
             lab.label.text = string.Empty;
         }
         else {
             lab.color = Color.cyan;
-            lab.label.text = string.Empty + intNum;
+            lab.label.text = string.Empty + num;
         }
     }
 

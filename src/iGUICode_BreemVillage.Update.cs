@@ -56,12 +56,12 @@ public partial class iGUICode_BreemVillage : MonoBehaviour {
 			mainGUI = GameObject.FindWithTag("GUI");
 			gui_menu = mainGUI.GetComponent<GUI_Menu>();
 		}
-		// After this search, mapName holds an array even when it is empty, so the label is set at
-		// most once per scene.
-		if(mapName == null) {
+		// After this search, groundObjects holds an array even when it is empty, so the label is set
+		// at most once per scene.
+		if(groundObjects == null) {
 			if(heroController){
-				mapName = GameObject.FindGameObjectsWithTag ("Ground");
-				foreach(GameObject g in mapName){
+				groundObjects = GameObject.FindGameObjectsWithTag ("Ground");
+				foreach(GameObject g in groundObjects){
 					if(g.GetComponent<MapName>() != null){
 						if(heroController.lang == 1){
 							MapLabel.label.text = g.GetComponent<MapName>().mapName.Replace("@", "\n");
@@ -79,13 +79,13 @@ public partial class iGUICode_BreemVillage : MonoBehaviour {
 				musics = rootObjectSound.GetComponent<AudioSource>();
 				sounds = rootObjectSound.GetComponent<SoundManager>();
 				// Stored volumes are steps from 0 to 5 with a default of 3, giving 3 / 5.0 = 0.6.
-				int MusicFlg = PlayerPrefs.GetInt("music", 3);
-				musics.volume = MusicFlg / 5.0f;
+				int musicStep = PlayerPrefs.GetInt("music", 3);
+				musics.volume = musicStep / 5.0f;
 				musics.Play();
-				int SoundFlg = PlayerPrefs.GetInt("sound", 3);
-				sounds.volume = SoundFlg / 5.0f;
-				MusicVolume = MusicFlg;
-				SoundVolume = SoundFlg;
+				int soundStep = PlayerPrefs.GetInt("sound", 3);
+				sounds.volume = soundStep / 5.0f;
+				MusicVolume = musicStep;
+				SoundVolume = soundStep;
 			}
 		}
 		// The lookups above run every frame until they succeed. Nothing below runs until the

@@ -1198,7 +1198,7 @@ public partial class iGUICode_BreemVillage : MonoBehaviour {
 		/// <summary>
 		/// Null until assigned, like youheiList.
 		/// </summary>
-		GameObject[] mapName;
+		GameObject[] groundObjects;
 
 		// 確認するボタン
 		bool askFuctionFlg;
