@@ -899,10 +899,9 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
         {
             // A purchase is always a single unit.
             SelectionItem.item_amount = 1;
-            bool flg = gui_menu.Pickup_Item(SelectionItem);
             // Money is taken only when Pickup_Item reports that the item was placed. If it was
             // not, the purchase costs nothing.
-            if (flg)
+            if (gui_menu.Pickup_Item(SelectionItem))
             {
                 gui_menu.money -= item.buyPrice;
             }

@@ -88,12 +88,12 @@ public partial class iGUICode_BreemVillage : MonoBehaviour {
 	
 	
 	public void RemoveYouhei_Click( iGUIImage caller ){
-		// Only the first pet that has a nonzero Goei and is not flagged for a quest is destroyed.
+		// Only the first pet whose Goei is not None and is not flagged for a quest is destroyed.
 		// Quest pets are left alone.
 		GameObject[] Pet = GameObject.FindGameObjectsWithTag ("Pet");
 		for(int i = 0 ; i < Pet.Length ; i ++){
 			if(Pet[i].GetComponent<PetController>() != null){  
-				if(Pet[i].GetComponent<PetController>().Goei != 0 && Pet[i].GetComponent<PetController>().QuestFlag == false){
+				if(Pet[i].GetComponent<PetController>().Goei != NpcYouhei.PetTokusei.None && Pet[i].GetComponent<PetController>().QuestFlag == false){
 					Destroy(Pet[i]);
 					break;
 				}

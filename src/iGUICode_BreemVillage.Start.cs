@@ -506,13 +506,12 @@ public partial class iGUICode_BreemVillage : MonoBehaviour
         // WarTime counts seconds of play toward the next war, stored in PlayerPrefs so it carries
         // across scenes and restarts. Each tick adds 15, so starting from 0 it takes 80 ticks
         // (1200 / 15), about 20 minutes on this screen, to reach the threshold.
-        float warTime = (float)PlayerPrefs.GetInt("WarTime", 0);
+        float warTime = PlayerPrefs.GetInt("WarTime", 0);
         // Once the counter reaches 1200, a war starts and the counter goes back to 0. The
         // skill-reset countdown is not reduced on this tick.
         if (warTime >= 1200)
         {
             PlayerPrefs.SetInt("WarTime", 0);
-            string ScenePoint = PlayerPrefs.GetString("WarScene", "none");
 
 	        // Picks the war location at random from GameSetting's randomWarTarget list and stores
 	        // it under WarScene for other scenes to read. The list must not be empty.
