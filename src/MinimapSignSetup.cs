@@ -1,37 +1,26 @@
 using System;
 using UnityEngine;
 
-// Token: 0x02000A55 RID: 2645
 public class MinimapSignSetup : MonoBehaviour
 {
-	// Token: 0x04005853 RID: 22611
 	public MinimapSignSetup.MinimapSignType signType;
 
-	// Token: 0x04005856 RID: 22614
 	private GameObject rootObject;
 
-	// Token: 0x04005857 RID: 22615
 	private GUI_Menu gui_menu;
 
-	// Token: 0x04005858 RID: 22616
 	private EnemyStatus es;
 
-	// Token: 0x04005859 RID: 22617
 	private EnemyController ec;
 
-	// Token: 0x0400585A RID: 22618
 	private GameObject rootDcarea;
 
-	// Token: 0x0400585B RID: 22619
 	private DetectArea dcarea;
 
-	// Token: 0x0400585C RID: 22620
 	private GameObject playerObj;
 
-	// Token: 0x0400585D RID: 22621
 	private HeroController heroController;
 
-	// Token: 0x0400585E RID: 22622
 	private float startTimer = 1f;
 
 	private void Start()
@@ -163,32 +152,19 @@ public class MinimapSignSetup : MonoBehaviour
 		signRenderer.material = MinimapSign.Instance.minimapSignMat[(int)this.signType];
 	}
 
-	// Token: 0x0200064E RID: 1614
 	public enum MinimapSignType
 	{
-		// Token: 0x0400585F RID: 22623
 		Player,
-		// Token: 0x04005860 RID: 22624
 		Bad,
-		// Token: 0x04005861 RID: 22625
 		Natural,
-		// Token: 0x04005862 RID: 22626
 		Good,
-		// Token: 0x04005863 RID: 22627
 		Shop,
-		// Token: 0x04005864 RID: 22628
 		Bind,
-		// Token: 0x04005865 RID: 22629
 		Souko,
-		// Token: 0x04005866 RID: 22630
 		God,
-		// Token: 0x04005867 RID: 22631
 		NotAttack,
-		// Token: 0x04005868 RID: 22632
 		Hakobi,
-		// Token: 0x04005869 RID: 22633
 		Quest,
-		// Token: 0x0400586A RID: 22634
 		Item
 	}
 }

@@ -1,25 +1,18 @@
 using System;
 using UnityEngine;
 
-// Token: 0x02000BF6 RID: 3062
 public class OutArena : MonoBehaviour
 {
-	// Token: 0x04005CE7 RID: 23783
 	public string SceneName;
 
-	// Token: 0x04005CE8 RID: 23784
 	private GameObject iGUI;
 
-	// Token: 0x04005CE9 RID: 23785
 	private iGUICode_BreemVillage iGUIScript;
 
-	// Token: 0x04005CEA RID: 23786
 	private GameObject playerRoot;
 
-	// Token: 0x04005CEB RID: 23787
 	private HeroController heroController;
 
-	// Token: 0x06005327 RID: 21287 RVA: 0x001CE214 File Offset: 0x001CC414
 	private void OnTriggerEnter(Collider other)
 	{
 		// These lookups run on the first entry of any collider, not only the hero's.
@@ -54,7 +47,6 @@ public class OutArena : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06005328 RID: 21288 RVA: 0x001CE380 File Offset: 0x001CC580
 	private void LoadScene()
 	{
 		this.iGUIScript.SaveScene();

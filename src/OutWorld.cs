@@ -1,28 +1,20 @@
 using System;
 using UnityEngine;
 
-// Token: 0x02000CE4 RID: 3300
 public class OutWorld : MonoBehaviour
 {
-	// Token: 0x040065DA RID: 26074
 	public string SceneName;
 
-	// Token: 0x040065DB RID: 26075
 	public OutWorld.CompassState commpass;
 
-	// Token: 0x040065DC RID: 26076
 	private GameObject iGUI;
 
-	// Token: 0x040065DD RID: 26077
 	private iGUICode_BreemVillage iGUIScript;
 
-	// Token: 0x040065DE RID: 26078
 	private GameObject playerRoot;
 
-	// Token: 0x040065DF RID: 26079
 	private HeroController heroController;
 
-	// Token: 0x06005961 RID: 22881 RVA: 0x00201450 File Offset: 0x001FF650
 	private void OnTriggerEnter(Collider other)
 	{
 		// None turns this exit off entirely, before any lookup.
@@ -99,7 +91,6 @@ public class OutWorld : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06005962 RID: 22882 RVA: 0x002016C0 File Offset: 0x001FF8C0
 	private void LoadScene()
 	{
 		// SaveScene runs while this scene's objects still exist.
@@ -135,26 +126,16 @@ public class OutWorld : MonoBehaviour
 		Application.LoadLevel("ChangeScene");
 	}
 
-	// Token: 0x02000DC9 RID: 3529
 	public enum CompassState
 	{
-		// Token: 0x040065E1 RID: 26081
 		NorthWall,
-		// Token: 0x040065E2 RID: 26082
 		SouthWall,
-		// Token: 0x040065E3 RID: 26083
 		EastWall,
-		// Token: 0x040065E4 RID: 26084
 		WestWall,
-		// Token: 0x040065E5 RID: 26085
 		Bind,
-		// Token: 0x040065E6 RID: 26086
 		Other1,
-		// Token: 0x040065E7 RID: 26087
 		Other2,
-		// Token: 0x040065E8 RID: 26088
 		Other3,
-		// Token: 0x040065E9 RID: 26089
 		None
 	}
 }
