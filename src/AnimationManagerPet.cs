@@ -248,16 +248,16 @@ public class AnimationManagerPet : MonoBehaviour {
 						}
 
 						// heal tetangga
-						GameObject[] dedamauPet = GameObject.FindGameObjectsWithTag("Pet");
-						for(int i = 0; i < dedamauPet.Length; i++){
-							PlayerStatus target_petstatus = dedamauPet[i].GetComponent<PlayerStatus>();
+						GameObject[] petObjs = GameObject.FindGameObjectsWithTag("Pet");
+						for(int i = 0; i < petObjs.Length; i++){
+							PlayerStatus target_petstatus = petObjs[i].GetComponent<PlayerStatus>();
 							if(target_petstatus != null){
 								if(target_petstatus.statusCal.hp < target_petstatus.hpMax){
 									target_petstatus.statusCal.hp += (int)((float)target_petstatus.statusCal.hp * 0.15f);
 									if (target_petstatus.statusCal.hp > target_petstatus.hpMax)
 										target_petstatus.statusCal.hp = target_petstatus.hpMax;
 									if(GameSetting.Instance.healEffect != null){
-										Instantiate(GameSetting.Instance.healEffect, dedamauPet[i].transform.position, dedamauPet[i].transform.rotation);
+										Instantiate(GameSetting.Instance.healEffect, petObjs[i].transform.position, petObjs[i].transform.rotation);
 									}
 								}
 							}
@@ -365,16 +365,16 @@ public class AnimationManagerPet : MonoBehaviour {
 						}
 
 						// heal tetangga
-						GameObject[] dedamauPet = GameObject.FindGameObjectsWithTag("Pet");
-						for(int i = 0; i < dedamauPet.Length; i++){
-							PlayerStatus target_petstatus = dedamauPet[i].GetComponent<PlayerStatus>();
+						GameObject[] petObjs = GameObject.FindGameObjectsWithTag("Pet");
+						for(int i = 0; i < petObjs.Length; i++){
+							PlayerStatus target_petstatus = petObjs[i].GetComponent<PlayerStatus>();
 							if(target_petstatus != null){
 								if(target_petstatus.statusCal.hp < target_petstatus.hpMax){
 									target_petstatus.statusCal.hp += (int)((float)target_petstatus.statusCal.hp * 0.15f);
 									if (target_petstatus.statusCal.hp > target_petstatus.hpMax)
 										target_petstatus.statusCal.hp = target_petstatus.hpMax;
 									if(GameSetting.Instance.healEffect != null){
-										Instantiate(GameSetting.Instance.healEffect, dedamauPet[i].transform.position, dedamauPet[i].transform.rotation);
+										Instantiate(GameSetting.Instance.healEffect, petObjs[i].transform.position, petObjs[i].transform.rotation);
 									}
 								}
 							}

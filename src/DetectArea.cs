@@ -191,28 +191,28 @@ public class DetectArea : MonoBehaviour {
 				if (detectObject.tag == "Player") { //敵味方を絞り込む段階
 					//バフの有無ここから
 
-					bool yastd = true;
+					bool canAttack = true;
 
-					// yastd false means the player cannot be attacked; these two buffs, or a
+					// canAttack false means the player cannot be attacked; these two buffs, or a
 					// Vampolos zombie facing a Vampolos, force the friendly branch even at low
 					// relation.
 					if (getTheHeroController.CheckBuff ("WIZ", 2006) > -1
 					    || getTheHeroController.CheckBuff ("CLR", 2007) > -1) {
-						yastd = false;
+						canAttack = false;
 
 					}
 				
 					if (status.fuction == EnemyStatus.Fuction.Vampolos) {
 						if(getTheHeroController.GetZombie() != null){
 							if(getTheHeroController.GetZombie().GetComponent<EnemyStatus>().enemyNameEng == "Vampolos"){
-								yastd = false;
+								canAttack = false;
 							}
 						}
 					}
 				
 					//バフの有無ここまで
 					
-					if (getTheGui_menu.fuction [(int)status.fuction] >= 70 && getTheHeroController.GetZombie () == null || !yastd) {
+					if (getTheGui_menu.fuction [(int)status.fuction] >= 70 && getTheHeroController.GetZombie () == null || !canAttack) {
 									//特殊、金庫、銀行の処理ここから 
 						if(!controller.chaseTarget
 						   && !getTheHeroController.flgAttacking
@@ -481,7 +481,7 @@ public class DetectArea : MonoBehaviour {
 						}
 					
 
-					} else if(getTheGui_menu.fuction [(int)status.fuction] > 40 && getTheHeroController.GetZombie () == null || !yastd) {
+					} else if(getTheGui_menu.fuction [(int)status.fuction] > 40 && getTheHeroController.GetZombie () == null || !canAttack) {
 
 
 						if(dispShop == true 
@@ -816,11 +816,11 @@ public class DetectArea : MonoBehaviour {
 	{
 		GameObject clone_Item_Obj = GameObject.Instantiate(item_Obj_Pref, transform.position + (Vector3.up * 1),
 		                                                  Quaternion.identity) as GameObject;
-		Item_Obj clone_Scripts = clone_Item_Obj.GetComponent<Item_Obj>();
+		Item_Obj clone_Script = clone_Item_Obj.GetComponent<Item_Obj>();
 		                                                  
 		                                                  
-		clone_Scripts.item_id = drop_Item_ID;
-		clone_Scripts.SetItem();
+		clone_Script.item_id = drop_Item_ID;
+		clone_Script.SetItem();
 
 		Item_Data.Item item = Item_Data.instance.Get_Item(drop_Item_ID);
 
@@ -839,7 +839,7 @@ public class DetectArea : MonoBehaviour {
 
 		// If the item fits straight into the inventory the world copy is removed; otherwise it
 		// stays on the ground to be picked up.
-		if(getTheGui_menu.Pickup_Item(clone_Scripts) == true)
+		if(getTheGui_menu.Pickup_Item(clone_Script) == true)
 		{
 			Destroy(clone_Item_Obj);
 		}
@@ -927,49 +927,49 @@ public class DetectArea : MonoBehaviour {
 				   status.fuction != EnemyStatus.Fuction.Zonbie)
 				{
 
-					bool yastd = true;
+					bool canAttack = true;
 					
 					if(getTheHeroController.CheckBuff("ASN", 2004) > -1
 					   && getTheHeroController.GetZombie () == null)
 					{
 						//蜃気楼のまとい=2004
-						yastd = false;
+						canAttack = false;
 
 					} else if(getTheHeroController.CheckBuff("ASN", 2006) > -1
 					          && getTheHeroController.GetZombie () == null) 
 					{
 						//石化には効かない
-						yastd = false;
+						canAttack = false;
 
 					} else if(getTheHeroController.CheckBuff("WIZ", 2004) > -1
 					          && getTheHeroController.GetZombie () == null) 
 					{
-						yastd = false;
+						canAttack = false;
 
 					} else if(getTheHeroController.CheckBuff("WIZ", 2006) > -1
 					          && getTheHeroController.GetZombie () == null) 
 					{
 						//時停めの呪文=2006
-						yastd = false;
+						canAttack = false;
 
 					} else if(controller.sleepTimer > 0f || controller.rabbitTimer > 0f) {
 
-						yastd = false;
+						canAttack = false;
 					}else if(status.fuction == EnemyStatus.Fuction.Vampolos) {
 						if(getTheHeroController.GetZombie() != null){
 							if(getTheHeroController.GetZombie().GetComponent<EnemyStatus>().enemyNameEng == "Vampolos"){
-								yastd = false;
+								canAttack = false;
 							}
 						}
 					}
 				
 					
 					// Only Wild or SuperWild natures chase on contact; other natures only compute
-					// yastd.
+					// canAttack.
 					if(controller.nature == EnemyController.EnemyNature.Wild 
 					   || controller.nature == EnemyController.EnemyNature.SuperWild) {
 						
-						if(yastd) {
+						if(canAttack) {
 							
 						controller.target = c.gameObject;
 						controller.chaseTarget = true;

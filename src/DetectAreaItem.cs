@@ -227,12 +227,12 @@ public class DetectAreaItem : MonoBehaviour {
 				//キャラを止める
 				getTheHeroController.ResetMove();
 				
-				Item_Data.Item _iD = Item_Data.instance.Get_Item( getTheGui_menu.quest_item[i].item_id );
+				Item_Data.Item itemData = Item_Data.instance.Get_Item( getTheGui_menu.quest_item[i].item_id );
 				if( getTheHeroController.lang==1 ){
-					getTheGui_menu.commentStr = _iD.item_Name+"を失いました\n";
+					getTheGui_menu.commentStr = itemData.item_Name+"を失いました\n";
 				}
 				else{
-					getTheGui_menu.commentStr = "Lost the "+_iD.item_NameEng+"\n";
+					getTheGui_menu.commentStr = "Lost the "+itemData.item_NameEng+"\n";
 				}
 				getTheGui_menu.quest_item[i].item_amount--;
 				
@@ -263,12 +263,12 @@ public class DetectAreaItem : MonoBehaviour {
 				//キャラを止める
 				getTheHeroController.ResetMove();
 				
-				Item_Data.Item _iD = Item_Data.instance.Get_Item( getTheGui_menu.bag_item[i].item_id );
+				Item_Data.Item itemData = Item_Data.instance.Get_Item( getTheGui_menu.bag_item[i].item_id );
 				if( getTheHeroController.lang==1 ){
-					getTheGui_menu.commentStr = _iD.item_Name+"を失いました\n";
+					getTheGui_menu.commentStr = itemData.item_Name+"を失いました\n";
 				}
 				else{
-					getTheGui_menu.commentStr = "Lost the "+_iD.item_NameEng+"\n";
+					getTheGui_menu.commentStr = "Lost the "+itemData.item_NameEng+"\n";
 				}
 				getTheGui_menu.bag_item[i].item_amount--;
 				

@@ -32,15 +32,15 @@ public class OutArena : MonoBehaviour
 		{
 			// Values are stored per slot from indexRootNo, default 1; slot 2 writes "Hougaku[2]"
 			// and so on.
-			int num = PlayerPrefs.GetInt("indexRootNo", 1);
-			GameObject gameObject = GameObject.FindWithTag("MainCamera");
-			PlayerPrefs.SetFloat("Hougaku[" + num + "]", gameObject.transform.eulerAngles.y);
-			GameObject gameObject2 = GameObject.Find("Directional light");
-			Light component = gameObject2.GetComponent<Light>();
-			PlayerPrefs.SetFloat("DirectionalLight[" + num + "]", component.intensity);
-			PlayerStatus component2 = this.playerRoot.GetComponent<PlayerStatus>();
+			int indexRootNo = PlayerPrefs.GetInt("indexRootNo", 1);
+			GameObject mainCamera = GameObject.FindWithTag("MainCamera");
+			PlayerPrefs.SetFloat("Hougaku[" + indexRootNo + "]", mainCamera.transform.eulerAngles.y);
+			GameObject lightObject = GameObject.Find("Directional light");
+			Light directionalLight = lightObject.GetComponent<Light>();
+			PlayerPrefs.SetFloat("DirectionalLight[" + indexRootNo + "]", directionalLight.intensity);
+			PlayerStatus playerStatus = this.playerRoot.GetComponent<PlayerStatus>();
 			// PlayerPrefs has no bool, so the flag is stored as 1 or 0.
-			PlayerPrefs.SetInt("timerWorldFlg[" + num + "]", (!component2.TimerWorldFlg) ? 0 : 1);
+			PlayerPrefs.SetInt("timerWorldFlg[" + indexRootNo + "]", (!playerStatus.TimerWorldFlg) ? 0 : 1);
 			// Parks the hero far from the level for the 0.3 s before LoadScene runs.
 			this.playerRoot.transform.position = new Vector3(10000f, 10000f, 10000f);
 			base.Invoke("LoadScene", 0.3f);
@@ -50,21 +50,21 @@ public class OutArena : MonoBehaviour
 	private void LoadScene()
 	{
 		this.iGUIScript.SaveScene();
-		GameObject gameObject = GameObject.FindWithTag("Player");
-		UnityEngine.Object.DontDestroyOnLoad(gameObject);
-		GameObject[] array = GameObject.FindGameObjectsWithTag("Pet");
-		for (int i = 0; i < array.Length; i++)
+		GameObject player = GameObject.FindWithTag("Player");
+		UnityEngine.Object.DontDestroyOnLoad(player);
+		GameObject[] pets = GameObject.FindGameObjectsWithTag("Pet");
+		for (int i = 0; i < pets.Length; i++)
 		{
 			// Pets with QuestFlag set are not kept and are unloaded with this scene.
-			if (array[i] != null && array[i].GetComponent<PetController>() != null && !array[i].GetComponent<PetController>().QuestFlag)
+			if (pets[i] != null && pets[i].GetComponent<PetController>() != null && !pets[i].GetComponent<PetController>().QuestFlag)
 			{
-				UnityEngine.Object.DontDestroyOnLoad(array[i]);
+				UnityEngine.Object.DontDestroyOnLoad(pets[i]);
 			}
 		}
-		GameObject gameObject2 = GameObject.FindWithTag("PetAcs");
-		if (gameObject2 != null)
+		GameObject petAcs = GameObject.FindWithTag("PetAcs");
+		if (petAcs != null)
 		{
-			UnityEngine.Object.DontDestroyOnLoad(gameObject2);
+			UnityEngine.Object.DontDestroyOnLoad(petAcs);
 		}
 		if (this.heroController.GetZombie() != null)
 		{

@@ -48,43 +48,43 @@ public class OutWorld : MonoBehaviour
 		}
 		if (other.tag == "Player" && this.SceneName != null && this.SceneName != string.Empty)
 		{
-			int num = PlayerPrefs.GetInt("indexRootNo", 1);
-			GameObject gameObject = GameObject.FindWithTag("MainCamera");
-			PlayerPrefs.SetFloat("Hougaku[" + num + "]", gameObject.transform.eulerAngles.y);
+			int indexRootNo = PlayerPrefs.GetInt("indexRootNo", 1);
+			GameObject mainCamera = GameObject.FindWithTag("MainCamera");
+			PlayerPrefs.SetFloat("Hougaku[" + indexRootNo + "]", mainCamera.transform.eulerAngles.y);
 			// Bind has no branch, so it leaves the slot's Basyo value as it was.
 			if (this.commpass == OutWorld.CompassState.NorthWall)
 			{
-				PlayerPrefs.SetString("Basyo[" + num + "]", "North");
+				PlayerPrefs.SetString("Basyo[" + indexRootNo + "]", "North");
 			}
 			else if (this.commpass == OutWorld.CompassState.SouthWall)
 			{
-				PlayerPrefs.SetString("Basyo[" + num + "]", "South");
+				PlayerPrefs.SetString("Basyo[" + indexRootNo + "]", "South");
 			}
 			else if (this.commpass == OutWorld.CompassState.WestWall)
 			{
-				PlayerPrefs.SetString("Basyo[" + num + "]", "West");
+				PlayerPrefs.SetString("Basyo[" + indexRootNo + "]", "West");
 			}
 			else if (this.commpass == OutWorld.CompassState.EastWall)
 			{
-				PlayerPrefs.SetString("Basyo[" + num + "]", "East");
+				PlayerPrefs.SetString("Basyo[" + indexRootNo + "]", "East");
 			}
 			else if (this.commpass == OutWorld.CompassState.Other1)
 			{
-				PlayerPrefs.SetString("Basyo[" + num + "]", "Other1");
+				PlayerPrefs.SetString("Basyo[" + indexRootNo + "]", "Other1");
 			}
 			else if (this.commpass == OutWorld.CompassState.Other2)
 			{
-				PlayerPrefs.SetString("Basyo[" + num + "]", "Other2");
+				PlayerPrefs.SetString("Basyo[" + indexRootNo + "]", "Other2");
 			}
 			else if (this.commpass == OutWorld.CompassState.Other3)
 			{
-				PlayerPrefs.SetString("Basyo[" + num + "]", "Other3");
+				PlayerPrefs.SetString("Basyo[" + indexRootNo + "]", "Other3");
 			}
-			GameObject gameObject2 = GameObject.Find("Directional light");
-			Light component = gameObject2.GetComponent<Light>();
-			PlayerPrefs.SetFloat("DirectionalLight[" + num + "]", component.intensity);
-			PlayerStatus component2 = this.playerRoot.GetComponent<PlayerStatus>();
-			PlayerPrefs.SetInt("timerWorldFlg[" + num + "]", (!component2.TimerWorldFlg) ? 0 : 1);
+			GameObject lightObject = GameObject.Find("Directional light");
+			Light directionalLight = lightObject.GetComponent<Light>();
+			PlayerPrefs.SetFloat("DirectionalLight[" + indexRootNo + "]", directionalLight.intensity);
+			PlayerStatus playerStatus = this.playerRoot.GetComponent<PlayerStatus>();
+			PlayerPrefs.SetInt("timerWorldFlg[" + indexRootNo + "]", (!playerStatus.TimerWorldFlg) ? 0 : 1);
 			// Moves the hero out of the level while the 0.3 s delay runs.
 			this.playerRoot.transform.position = new Vector3(10000f, 10000f, 10000f);
 			base.Invoke("LoadScene", 0.3f);
@@ -95,22 +95,22 @@ public class OutWorld : MonoBehaviour
 	{
 		// SaveScene runs while this scene's objects still exist.
 		this.iGUIScript.SaveScene();
-		GameObject gameObject = GameObject.FindWithTag("Player");
-		UnityEngine.Object.DontDestroyOnLoad(gameObject);
-		GameObject[] array = GameObject.FindGameObjectsWithTag("Pet");
-		for (int i = 0; i < array.Length; i++)
+		GameObject player = GameObject.FindWithTag("Player");
+		UnityEngine.Object.DontDestroyOnLoad(player);
+		GameObject[] pets = GameObject.FindGameObjectsWithTag("Pet");
+		for (int i = 0; i < pets.Length; i++)
 		{
 			// Pets with QuestFlag set are left behind and unloaded with this scene.
-			if (array[i] != null && array[i].GetComponent<PetController>() != null && !array[i].GetComponent<PetController>().QuestFlag)
+			if (pets[i] != null && pets[i].GetComponent<PetController>() != null && !pets[i].GetComponent<PetController>().QuestFlag)
 			{
-				UnityEngine.Object.DontDestroyOnLoad(array[i]);
+				UnityEngine.Object.DontDestroyOnLoad(pets[i]);
 			}
 		}
 		// Only the first object tagged PetAcs is kept.
-		GameObject gameObject2 = GameObject.FindWithTag("PetAcs");
-		if (gameObject2 != null)
+		GameObject petAcs = GameObject.FindWithTag("PetAcs");
+		if (petAcs != null)
 		{
-			UnityEngine.Object.DontDestroyOnLoad(gameObject2);
+			UnityEngine.Object.DontDestroyOnLoad(petAcs);
 		}
 		// A hero in zombie form gets its normal model and sword back, and the zombie is destroyed,
 		// before leaving.

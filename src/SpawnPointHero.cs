@@ -109,8 +109,8 @@ public class SpawnPointHero : MonoBehaviour
                 GameObject objMainCameraRoot = GameObject.FindWithTag("MainCamera");
                 MouseOrbit mouseOrbit = objMainCameraRoot.GetComponent<MouseOrbit>();
                 // Saved facing defaults to 180 and is applied as the camera orbit's x angle.
-                float intHougaku = PlayerPrefs.GetFloat("Hougaku[" + intIndexRootNo + "]", 180);
-                mouseOrbit.x = intHougaku;
+                float hougaku = PlayerPrefs.GetFloat("Hougaku[" + intIndexRootNo + "]", 180);
+                mouseOrbit.x = hougaku;
 
 
                 ////////////////////////////////////////
@@ -124,10 +124,10 @@ public class SpawnPointHero : MonoBehaviour
                     string strOutHousePos;
                     strOutHousePos = PlayerPrefs.GetString("OutHousePos[" + intIndexRootNo + "]", "0,0,0");
                     string[] arrOutHousePos = strOutHousePos.Split(","[0]);
-                    float intX = float.Parse(arrOutHousePos[0], System.Globalization.CultureInfo.InvariantCulture);
-                    float intY = float.Parse(arrOutHousePos[1], System.Globalization.CultureInfo.InvariantCulture);
-                    float intZ = float.Parse(arrOutHousePos[2], System.Globalization.CultureInfo.InvariantCulture);
-                    objPlayer.transform.position = new Vector3(intX, intY, intZ);
+                    float x = float.Parse(arrOutHousePos[0], System.Globalization.CultureInfo.InvariantCulture);
+                    float y = float.Parse(arrOutHousePos[1], System.Globalization.CultureInfo.InvariantCulture);
+                    float z = float.Parse(arrOutHousePos[2], System.Globalization.CultureInfo.InvariantCulture);
+                    objPlayer.transform.position = new Vector3(x, y, z);
                 }
 
                 ////////////////////////////////////////
@@ -140,11 +140,11 @@ public class SpawnPointHero : MonoBehaviour
                     objPets[i].transform.position = objPlayer.transform.position;
                 }
                 
-                GameObject objPetsAcs;
-                objPetsAcs = GameObject.FindWithTag("PetAcs");
-                if (objPetsAcs != null)
+                GameObject objPetAcs;
+                objPetAcs = GameObject.FindWithTag("PetAcs");
+                if (objPetAcs != null)
                 {
-                    objPetsAcs.transform.position = objPlayer.transform.position;
+                    objPetAcs.transform.position = objPlayer.transform.position;
                 }
             }
             else
@@ -207,7 +207,7 @@ public class SpawnPointHero : MonoBehaviour
     }
     
     // My名前付きでペットを呼ぶ
-    public void SpawnPet(int intIndex, float intLifeTime, int intCost)
+    public void SpawnPet(int intIndex, float lifeTime, int intCost)
     {
         GameObject objPlayer = GameObject.FindWithTag("Player") as GameObject;
         GameObject[] objPets;
@@ -246,7 +246,7 @@ public class SpawnPointHero : MonoBehaviour
         GameObject objPet;
         
         objPet = Instantiate(GameSetting.Instance.Pet[intIndex], transform.position, Quaternion.identity) as GameObject;
-        objPet.GetComponent<PetController>().depopTimer = intLifeTime;
+        objPet.GetComponent<PetController>().depopTimer = lifeTime;
         objPet.GetComponent<PetController>().cost = intCost;
         // Moved onto the player after creation. Lifetime and cost are set on the new instance
         // only.
@@ -254,7 +254,7 @@ public class SpawnPointHero : MonoBehaviour
     }
 
     // My名前付きでペットを呼ぶ
-    public void SpawnPetWar(int intIndex, float intLifeTime, int intCost)
+    public void SpawnPetWar(int intIndex, float lifeTime, int intCost)
     {
         GameObject objPlayer = GameObject.FindWithTag("Player") as GameObject;
         GameObject[] objPets;
@@ -263,7 +263,7 @@ public class SpawnPointHero : MonoBehaviour
         GameObject objPet;
         
         objPet = Instantiate(GameSetting.Instance.Pet[intIndex], transform.position, Quaternion.identity) as GameObject;
-        objPet.GetComponent<PetController>().depopTimer = intLifeTime;
+        objPet.GetComponent<PetController>().depopTimer = lifeTime;
         objPet.GetComponent<PetController>().cost = intCost;
         // Dropped 20 units above the player at random x in [-38, 57] and z in [-77, -4]. Its four
         // patrol points use the same ranges at player height. Existing pets are not removed here.

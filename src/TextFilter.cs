@@ -9,7 +9,7 @@ public class TextFilter : MonoBehaviour {
 		float halfSize = size * 0.5f;
 		GUIStyle backStyle = new GUIStyle (style);
 		// Saved so the face is drawn with the caller's tint.
-		Color ioutColor = GUI.color;
+		Color savedColor = GUI.color;
 		// 縁取り文字を描画
 		style.normal.textColor = outColor;
 		GUI.color = outColor;
@@ -26,7 +26,7 @@ public class TextFilter : MonoBehaviour {
 
 		// 表面の文字を描画
 		style.normal.textColor = inColor;
-		GUI.color = ioutColor;
+		GUI.color = savedColor;
 		GUI.Label (rect, text, style);
 		
 		style.normal.textColor = backStyle.normal.textColor;
