@@ -240,7 +240,7 @@ public class AnimationManagerPet : MonoBehaviour {
 						targetControllerTA.GetDamage(transform.gameObject, 0.0f, 0.0f, 0.0f,null,null,PlayerSkill.AddKouka.None,0.0f,PlayerSkill.AddKouka.None,0.0f); // cuma trigger hit
 					}else if(petController.Goei == NpcYouhei.PetTokusei.Kaihuku){
 						// nambah health yg punya 
-						playerOyaStatus.statusCal.hp += (int)((float)playerOyaStatus.statusCal.hp * 0.15f);
+						playerOyaStatus.statusCal.hp += (int)(playerOyaStatus.statusCal.hp * 0.15f);
 						if (playerOyaStatus.statusCal.hp > playerOyaStatus.hpMax)
 							playerOyaStatus.statusCal.hp = playerOyaStatus.hpMax;
 						if(GameSetting.Instance.healEffect != null){
@@ -253,7 +253,7 @@ public class AnimationManagerPet : MonoBehaviour {
 							PlayerStatus target_petstatus = petObjs[i].GetComponent<PlayerStatus>();
 							if(target_petstatus != null){
 								if(target_petstatus.statusCal.hp < target_petstatus.hpMax){
-									target_petstatus.statusCal.hp += (int)((float)target_petstatus.statusCal.hp * 0.15f);
+									target_petstatus.statusCal.hp += (int)(target_petstatus.statusCal.hp * 0.15f);
 									if (target_petstatus.statusCal.hp > target_petstatus.hpMax)
 										target_petstatus.statusCal.hp = target_petstatus.hpMax;
 									if(GameSetting.Instance.healEffect != null){
@@ -357,7 +357,7 @@ public class AnimationManagerPet : MonoBehaviour {
 						targetControllerCA.GetDamage(transform.gameObject, 0.0f, 0.0f, 0.0f,null,null,PlayerSkill.AddKouka.None,0.0f,PlayerSkill.AddKouka.None,0.0f); // cuma trigger hit
 					}else if(petController.Goei == NpcYouhei.PetTokusei.Kaihuku){
 						// nambah health yg punya
-						playerOyaStatus.statusCal.hp += (int)((float)playerOyaStatus.statusCal.hp * 0.15f);
+						playerOyaStatus.statusCal.hp += (int)(playerOyaStatus.statusCal.hp * 0.15f);
 						if (playerOyaStatus.statusCal.hp > playerOyaStatus.hpMax)
 							playerOyaStatus.statusCal.hp = playerOyaStatus.hpMax;
 						if(GameSetting.Instance.healEffect != null){
@@ -370,7 +370,7 @@ public class AnimationManagerPet : MonoBehaviour {
 							PlayerStatus target_petstatus = petObjs[i].GetComponent<PlayerStatus>();
 							if(target_petstatus != null){
 								if(target_petstatus.statusCal.hp < target_petstatus.hpMax){
-									target_petstatus.statusCal.hp += (int)((float)target_petstatus.statusCal.hp * 0.15f);
+									target_petstatus.statusCal.hp += (int)(target_petstatus.statusCal.hp * 0.15f);
 									if (target_petstatus.statusCal.hp > target_petstatus.hpMax)
 										target_petstatus.statusCal.hp = target_petstatus.hpMax;
 									if(GameSetting.Instance.healEffect != null){

@@ -209,8 +209,7 @@ public class ChangeScene : MonoBehaviour {
 	}
 	
 	void StartHelperEvent() {
-		GameObject objOmake;
-		objOmake = (GameObject)Instantiate (helpers[Random.Range(0, helpers.Length)], RandomPostion(), Quaternion.identity);
+		Instantiate (helpers[Random.Range(0, helpers.Length)], RandomPostion(), Quaternion.identity);
 	}
 	
 	

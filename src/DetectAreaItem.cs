@@ -49,9 +49,7 @@ public class DetectAreaItem : MonoBehaviour {
 		
 		//最初の動作判定
 		if( controller==null ){
-			TakarabakoController takarabako_Controller;
-			takarabako_Controller = transform.root.GetComponent<TakarabakoController>();
-			controller = takarabako_Controller;
+			controller = transform.root.GetComponent<TakarabakoController>();
 			return;
 		}
 		

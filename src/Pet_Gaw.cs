@@ -17,7 +17,7 @@ public class Pet_Gaw : MonoBehaviour
     {
         if (rootObject == null)
         {
-            rootObject = GameObject.FindWithTag("Player") as GameObject;
+            rootObject = GameObject.FindWithTag("Player");
             playerOyaStatus = rootObject.GetComponent<PlayerStatus>();
         }
         

@@ -17,7 +17,7 @@ public class Pet_Spd : MonoBehaviour
     {
         if (rootObject == null)
         {
-            rootObject = GameObject.FindWithTag("Player") as GameObject;
+            rootObject = GameObject.FindWithTag("Player");
             heroController = rootObject.GetComponent<HeroController>();
         }
         

@@ -209,7 +209,7 @@ public class SpawnPointHero : MonoBehaviour
     // My名前付きでペットを呼ぶ
     public void SpawnPet(int intIndex, float lifeTime, int intCost)
     {
-        GameObject objPlayer = GameObject.FindWithTag("Player") as GameObject;
+        GameObject objPlayer = GameObject.FindWithTag("Player");
         GameObject[] objPets;
         objPets = GameObject.FindGameObjectsWithTag("Pet");
         
@@ -256,9 +256,7 @@ public class SpawnPointHero : MonoBehaviour
     // My名前付きでペットを呼ぶ
     public void SpawnPetWar(int intIndex, float lifeTime, int intCost)
     {
-        GameObject objPlayer = GameObject.FindWithTag("Player") as GameObject;
-        GameObject[] objPets;
-        objPets = GameObject.FindGameObjectsWithTag("Pet");
+        GameObject objPlayer = GameObject.FindWithTag("Player");
 
         GameObject objPet;
         
@@ -284,9 +282,9 @@ public class SpawnPointHero : MonoBehaviour
     /// </summary>
     public void SpawnPetAcs(int intIndex)
     {
-        GameObject objPlayer = GameObject.FindWithTag("Player") as GameObject;
+        GameObject objPlayer = GameObject.FindWithTag("Player");
         GameObject objPetAcs;
-        objPetAcs = GameObject.FindWithTag("PetAcs") as GameObject;
+        objPetAcs = GameObject.FindWithTag("PetAcs");
 
         // 消す
         if (objPetAcs != null)

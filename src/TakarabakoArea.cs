@@ -127,7 +127,6 @@ public class TakarabakoArea : MonoBehaviour {
 			// Only ids above 999 are removed. A quest item match returns before the bag is
 			// searched, and only the first matching slot is cleared.
 			if(getTheGui_menu.quest_item[i].item_id == trigger_Item_ID && getTheGui_menu.quest_item[i].item_id > 999){
-				Item_Data.Item tempItem = Item_Data.instance.Get_Item (getTheGui_menu.quest_item[i].item_id);                       
 				getTheGui_menu.quest_item[i].item_amount = 0;
 
 				getTheGui_menu.quest_item[i].item_id = 0;

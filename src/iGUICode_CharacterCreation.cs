@@ -65,7 +65,7 @@ public class iGUICode_CharacterCreation : MonoBehaviour {
 		
 		// Scales the font with screen width against a 570 px baseline, e.g. 1140 px wide gives 23
 		// * 2 = 46.
-		int intSize = (int)(23 * ((float)Screen.width / 570f));
+		int intSize = (int)(23 * (Screen.width / 570f));
 		DefName.style.fontSize = intSize;
 		Kaisetu.style.fontSize = intSize;
 		

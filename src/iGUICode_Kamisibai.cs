@@ -90,7 +90,7 @@ public class iGUICode_Kamisibai : MonoBehaviour
     	volume=PlayerPrefs.GetInt("sound" ,3);
 		volume2=PlayerPrefs.GetInt("music" ,3);
 
-		int intSize = (int)(23 * ((float)Screen.width / 570f));
+		int intSize = (int)(23 * (Screen.width / 570f));
 		CommentStr.style.fontSize = (int)(intSize * 1.5);
 
 		image2.opacity = 0;
@@ -132,7 +132,7 @@ public class iGUICode_Kamisibai : MonoBehaviour
 		
 		// Recalculated every frame so the caption follows changes in screen width; 1.5x the
 		// creation-screen size.
-		int intSize = (int)(23 * ((float)Screen.width / 570f));
+		int intSize = (int)(23 * (Screen.width / 570f));
 		CommentStr.style.fontSize = (int)(intSize * 1.5);
 		
 		if(titlePattern == 1 && !flgDoit)

@@ -43,7 +43,7 @@ public class iGUICode_Start : MonoBehaviour {
 				GooglePlayDownloader.FetchOBB ();
 			}
 			
-			Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			Time.timeScale = 1;
 			Invoke("LoadStart", 4f);
 		}
