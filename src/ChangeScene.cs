@@ -180,12 +180,12 @@ public class ChangeScene : MonoBehaviour {
 		
 		//ランダム
 		int intRandom = Random.Range(0, GameSetting.Instance.randomEventZone.Length);
-		// The zone loads only if its eventTime is 0, or if it matches day or night, with
+		// The zone loads only if its eventTime is Anytime, or if it matches day or night, with
 		// lightPower 0.4 as the boundary. Otherwise nothing loads and there is no retry.
 		bool boolEvent = false;
 		
 		//時間帯系
-		if(GameSetting.Instance.randomEventZone[intRandom].eventTime == 0) {
+		if(GameSetting.Instance.randomEventZone[intRandom].eventTime == GameSetting.EventTime.Anytime) {
 			boolEvent = true;
 		}
 		else if(GameSetting.Instance.randomEventZone[intRandom].eventTime == GameSetting.EventTime.Day && heroController.lightPower >= 0.4f) {

@@ -121,9 +121,9 @@ public class DetectArea : MonoBehaviour {
 		}
 
 
-		// Slot 13 of the relation table is forced to 100 every frame, overriding any other value
+		// The Anyone slot of the relation table is forced to 100 every frame, overriding any other value
 		// written there.
-		getTheGui_menu.fuction[13] = 100;
+		getTheGui_menu.fuction[(int)EnemyStatus.Fuction.Anyone] = 100;
 		// The quest marker check runs once, then waits for CheckAgain to reset CheckQuestSign ten
 		// seconds later; it waits until the hero has finished loading.
 		if (getTheMainGUI != null && dropItem != null && !CheckQuestSign && getTheHeroController.flgLoaded) {

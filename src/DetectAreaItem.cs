@@ -65,7 +65,7 @@ public class DetectAreaItem : MonoBehaviour {
 			getTheGui_menu = getTheMainGUI.GetComponent<GUI_Menu>();	// GUIゲームオブジェクトからコードを取得
 		}
 		
-		getTheGui_menu.fuction[13]=100;		//v1.5.8
+		getTheGui_menu.fuction[(int)EnemyStatus.Fuction.Anyone]=100;		//v1.5.8
 		
 		//質問人完了判定v1.5.8
 		if( getTheMainGUI!=null && dropItem!=null && CheckQuestSign==false && getTheHeroController.flgLoaded ){

@@ -61,8 +61,8 @@ public class ItemCheckWarp : MonoBehaviour
 			GameObject[] petArray = GameObject.FindGameObjectsWithTag("Pet");
 			for(int i = 0;i < petArray.Length;i++)
 			{
-				// Only pets whose Goei is 0 are moved. The rest stay where they are.
-				if(petArray[i].GetComponent<PetController>() != null && petArray[i].GetComponent<PetController>().Goei == 0)
+				// Only pets whose Goei is None are moved. The rest stay where they are.
+				if(petArray[i].GetComponent<PetController>() != null && petArray[i].GetComponent<PetController>().Goei == NpcYouhei.PetTokusei.None)
 				{
 					petArray[i].transform.position = WarpPoint;
 				}
@@ -118,7 +118,7 @@ public class ItemCheckWarp : MonoBehaviour
 					GameObject[] petArray = GameObject.FindGameObjectsWithTag("Pet");
 					for(int l = 0;l < petArray.Length;l++)
 					{
-						if(petArray[l].GetComponent<PetController>() != null && petArray[l].GetComponent<PetController>().Goei == 0)
+						if(petArray[l].GetComponent<PetController>() != null && petArray[l].GetComponent<PetController>().Goei == NpcYouhei.PetTokusei.None)
 						{
 							petArray[l].transform.position = WarpPoint;
 						}
@@ -156,7 +156,7 @@ public class ItemCheckWarp : MonoBehaviour
 					GameObject[] petArray = GameObject.FindGameObjectsWithTag("Pet");
 					for(int l = 0;l < petArray.Length;l++)
 					{
-						if(petArray[l].GetComponent<PetController>() != null && petArray[l].GetComponent<PetController>().Goei == 0)
+						if(petArray[l].GetComponent<PetController>() != null && petArray[l].GetComponent<PetController>().Goei == NpcYouhei.PetTokusei.None)
 						{
 							petArray[l].transform.position = WarpPoint;
 						}

@@ -88,11 +88,11 @@ public class MinimapSignSetup : MonoBehaviour
 				{
 					this.signType = MinimapSignSetup.MinimapSignType.Good;
 				}
-				else if (zombie != null && this.es.fuction == default(EnemyStatus.Fuction))
+				else if (zombie != null && this.es.fuction == EnemyStatus.Fuction.Enemy)
 				{
 					this.signType = MinimapSignSetup.MinimapSignType.Good;
 				}
-				else if (this.ec == null || this.ec.nature == default(EnemyController.EnemyNature) || this.ec.nature == EnemyController.EnemyNature.NoAggro)
+				else if (this.ec == null || this.ec.nature == EnemyController.EnemyNature.Normal || this.ec.nature == EnemyController.EnemyNature.NoAggro)
 				{
 					this.signType = MinimapSignSetup.MinimapSignType.NotAttack;
 				}

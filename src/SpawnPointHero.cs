@@ -53,9 +53,9 @@ public class SpawnPointHero : MonoBehaviour
 
         bool flgSaveData = false;
 
-        // 0 is NorthWall. Each enum value matches exactly one saved string, compared
-        // case-sensitively. Any other saved value leaves flgSaveData false.
-        if (commpass == 0 && strBasyo == "North") flgSaveData = true;
+        // Each enum value matches exactly one saved string, compared case-sensitively. Any other
+        // saved value leaves flgSaveData false.
+        if (commpass == CompassState.NorthWall && strBasyo == "North") flgSaveData = true;
         else if (commpass == CompassState.SouthWall && strBasyo == "South") flgSaveData = true;
         else if (commpass == CompassState.WestWall && strBasyo == "West") flgSaveData = true;
         else if (commpass == CompassState.EastWall && strBasyo == "East") flgSaveData = true;
